@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class CanvasScreenAutoFix : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake ()
+    {
+        if ((1.0f * Screen.width / Screen.height) < 0.5625f)
+        {
+            GetComponent<UnityEngine.UI.CanvasScaler>().matchWidthOrHeight = (float)0;
+        }
+        else
+        {
+            GetComponent<UnityEngine.UI.CanvasScaler>().matchWidthOrHeight = (float)1;
+        }
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EventAnim10 : MonoBehaviour {
+
+    private void playSE()
+    {
+    }
+}

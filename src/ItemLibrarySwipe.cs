@@ -1,0 +1,42 @@
+using Lean.Touch;
+using UnityEngine;
+
+public class ItemLibrarySwipe : MonoBehaviour
+{
+    
+	private SnapScrollRect scrollRect;
+
+	protected virtual void OnEnable()
+	{
+		// Hook into the OnFingerSwipe event
+		LeanTouch.OnFingerSwipe += OnFingerSwipe;
+	}
+
+	protected virtual void OnDisable()
+	{
+		// Unhook the OnFingerSwipe event
+		LeanTouch.OnFingerSwipe -= OnFingerSwipe;
+	}
+
+	public void OnFingerSwipe(LeanFinger finger)
+	{
+		//SnapScrollRectコンポーネント常時取得
+		if (scrollRect == null) {
+			scrollRect = GameObject.Find("Scroll View").GetComponent<SnapScrollRect> ();
+		}
+		//入力情報を格納
+		Vector2 swipeDir = finger.SwipeScreenDelta;
+		//現時点でのウィンドウIDを取得
+		int currentIndex = scrollRect.hIndex;
+
+		//スワイプの方向により次のウィンドウを推測
+		//左フリック
+		if (swipeDir.x < -Mathf.Abs(swipeDir.y) && currentIndex < 3) {
+			scrollRect.ScrollTo (currentIndex + 1,0);
+		}
+		//右フリック
+		if (swipeDir.x > Mathf.Abs(swipeDir.y) && currentIndex > 0) {
+			scrollRect.ScrollTo(currentIndex - 1,0);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ScreenObjectManager : MonoBehaviour
+{
+    public void deleteObject()
+    {
+        gameObject.SetActive(false);
+    }
+}
