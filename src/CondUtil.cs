@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using UniRx.Triggers;
-using UniRx.Async;
 
 //オブジェクトの切り替え関係を管理                                                                                        
 public static class CondUtil

@@ -92,7 +92,7 @@ public class MenuAction : MonoBehaviour
             .Subscribe(_ =>
             {
                 SoundControl.Instance.playSE("s_button", false);//サウンド
-                gameoverManager.OnTapOtherStage();//物語を選ぶボタンが押された場合
+                gameoverManager.OnTapOtherStageFromMenu();//物語を選ぶボタンが押された場合
 
             });
 

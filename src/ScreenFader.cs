@@ -59,7 +59,7 @@ public class ScreenFader: SingletonMonoBehaviour<ScreenFader>
 				BgmManager.Instance.StopImmediately();
 
 				// 背景切り替え
-				if(SingletonMonoBehaviour<StageManager>.Instance.getStageType() == StageManager.StageType.Tsuki){
+				if(SingletonMonoBehaviour<StageManager>.Instance.getStageType() == StageManager.StageType.Momo){
 						imageFadeTarget.GetComponent<Image>().sprite = sprite0;
 						SoundControl.Instance.playSE("BGM_stage_change",false);
 				}else if(SingletonMonoBehaviour<StageManager>.Instance.getStageType() == StageManager.StageType.Turu){

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using RMS;
 
 public class Stage10Action : MonoBehaviour {
     [SerializeField] GameObject obj_houtai;

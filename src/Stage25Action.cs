@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UniRx;
 using UniRx.Triggers;
-using CommonUtils;
 
 
 public class Stage25Action : MonoBehaviour {

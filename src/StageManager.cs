@@ -11,7 +11,9 @@ public class StageManager : SingletonMonoBehaviour<StageManager>
         Momo = 0,
         Turu =1,
         Hana = 2,
-        SP = 3
+        SP = 3,
+        Anime = 4,
+        Cooking = 5
     }
 
     public StageType _stageType;
