@@ -28,7 +28,7 @@ namespace Play
         public Dictionary<string, int> Arrays = new Dictionary<string, int>();
     }
 
-    public static class Scenes
+    public static partial class Scenes
     {
         public static readonly Dictionary<string, Scene> Table = new Dictionary<string, Scene>();
 
@@ -118,10 +118,15 @@ namespace Play
                 new Obj("IconLinkManager", null, true, null, typeof(IconLinkManager))
             ).Hide("btnNext end2 textEnd panelReview").Sizes("endImages=6");
 
-            Stage(1, "obj_kumo2 obj_Ikarisaru obj_BigMomo howToPanel",
-                new Obj("itemTargetKumo"),
-                new Obj("howToPanel", null, false, null, typeof(HowToManager)));
+            Momotaro();
+            Crane();
+            Hanasaka();
         }
+
+        /// The stages of each story, one file each.
+        static partial void Momotaro();
+        static partial void Crane();
+        static partial void Hanasaka();
 
         /// Builds a scene into the engine stand-in; false for a name the table does not hold.
         public static bool Build(string name)
