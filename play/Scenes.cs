@@ -26,6 +26,8 @@ namespace Play
         public Dictionary<string, string> Links = new Dictionary<string, string>();
         /// Array lengths: "Type.field" or "field" → length.
         public Dictionary<string, int> Arrays = new Dictionary<string, int>();
+        /// Values the scene gives plain fields: "Type.field" → value (e.g. frame intervals).
+        public Dictionary<string, object> Values = new Dictionary<string, object>();
     }
 
     public static partial class Scenes
@@ -155,6 +157,7 @@ namespace Play
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsInitOnly) continue;
+                    if (scene.Values.TryGetValue(t.Name + "." + f.Name, out var given)) f.SetValue(c, given);
                     var value = f.GetValue(c);
                     if (f.FieldType.IsArray && (value == null || ((Array)value).Length == 0))
                     {
