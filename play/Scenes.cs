@@ -74,6 +74,7 @@ namespace Play
                 new Obj("ClearPage", null, true, null, typeof(ClearPageEffect)),
                 new Obj("flipBook", null, true, null, typeof(AutoFlip)),
             });
+            s.Values["MenuManager.infoURL"] = "https://apps.example";
             return s.Hide("clearPanel gameOverPanel itemPopup clearEffect " + hidden)
                     .Sizes("btnHints=2 hintOffImages=2 hintOffImages_zh=2 hintOffImages_ko=2 hintOffImages_en=2 hintHeadTexts=2 hintTexts=2");
         }
@@ -83,6 +84,8 @@ namespace Play
             Add("title",
                 new Obj("StageManager", null, true, null, typeof(StageManager)),
                 new Obj("ScreenFader", null, true, null, typeof(ScreenFader)),
+                new Obj("BgmManager", null, true, null, typeof(BgmManager)),
+                new Obj("LocalizeUtil", null, true, null, typeof(LocalizeUtil)),
                 new Obj("PreLoad", "PreLoad"),
                 new Obj("SplashManager", null, true, null, typeof(SplashManager)),
                 new Obj("CanvasSplash"),
