@@ -1,0 +1,187 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Game;
+
+public class TitleMenuHintTests : IDisposable
+{
+    static GameObject Obj(string name) => Play.Player.Find(name);
+    static string Text(string name) => Obj(name).GetComponent<Text>().text;
+    static string Sprite(string name) => Obj(name).GetComponent<Image>().sprite.name;
+    static float Alpha(string name) => Obj(name).GetComponent<CanvasGroup>().alpha;
+    static int Page => Obj("Scroll View").GetComponent<SnapScrollRect>().hIndex;
+    const string ToStage1 = "call StageManager onTapStage 1";
+
+    // The stage number is a static of the game: a tap on the SP stage must not carry into other tests.
+    public void Dispose() => StageManager.Instance.StageNumber = 1;
+
+    [Fact]
+    public void SplashFadesInAndOutThenHides()
+    {
+        Run("", "call SplashManager FadeIn", "wait 0.75");
+        Assert.InRange(Alpha("SplashPanel"), 0.3f, 0.7f);
+        Then("wait 0.7");
+        Assert.InRange(Alpha("SplashPanel"), 0.9f, 1f);
+        Then("wait 1.6");
+        Assert.Equal(0.3f, Alpha("SplashPanel"), 2);
+        Assert.False(Shown("CanvasSplash"));
+    }
+
+    [Fact]
+    public void TappingAStoryPlaysTheSoundFadesWithItsTextAndLoadsTheStageIgnoringASecondTap()
+    {
+        var lines = Run("", ToStage1, "call StageManager onTapStage 5", "wait 0.7");
+        Assert.Single(lines, "[se] s_dodon");
+        Assert.Equal("sprite0", Sprite("imageFadeTarget"));
+        Assert.Equal(Const.ChangeSceneText[0], Text("sceneText"));
+        Assert.InRange(Alpha("PreLoad"), 0.1f, 0.9f);
+        Then("wait 1.5");
+        Assert.Equal("stage1", Host.CurrentScene);
+    }
+
+    [Fact]
+    public void TheSpecialStageStaysShutUntilStage24IsCleared()
+    {
+        Run("", "call StageManager onTapSp", "wait 0.7");
+        Assert.False(StageManager.Instance.isSelected);
+        PlayerPrefs.SetInt("SHOWED_CL_24", 1);
+        var lines = Then("call StageManager onTapSp", "wait 0.7");
+        Assert.Contains("[se] s_cl_g", lines);
+        Assert.Equal("spriteSp", Sprite("imageFadeTarget"));
+        Assert.Equal(Const.ChangeSceneText[24], Text("sceneText"));
+    }
+
+    [Fact]
+    public void SwipesAndPageButtonsMoveTheStorySelectAndItsDots()
+    {
+        Run("", "swipe -300 0");
+        Assert.Equal(1, Page);
+        Assert.Equal(Color.white, Obj("pages1").GetComponent<Image>().color);
+        Assert.NotEqual(Color.white, Obj("pages0").GetComponent<Image>().color);
+        Then("call Paging ScrollTo 2", "swipe -300 0");
+        Assert.Equal(2, Page);
+        Then("swipe 300 0");
+        Assert.Equal(1, Page);
+    }
+
+    [Fact]
+    public void SwipesDoNothingWhileHelpOrHowToIsOpen()
+    {
+        Run("", "click helpButton", "swipe -300 0");
+        Assert.Equal(0, Page);
+        Then("click howtoButton", "swipe -300 0");
+        Assert.Equal(0, Page);
+        Then("click nextButton1", "click nextButton2", "click okButton", "swipe -300 0");
+        Assert.Equal(1, Page);
+    }
+
+    [Fact]
+    public void HelpMenuOpensClosesStepsTheHowToAndOpensTheLinks()
+    {
+        Run("", "click helpButton");
+        Assert.True(Shown("helpMenu"));
+        Then("click cancelButton", "click helpButton2", "click howtoButton");
+        Assert.False(Shown("helpMenu"));
+        Assert.True(Shown("howToPanel") && Shown("panel1"));
+        Then("click nextButton1");
+        Assert.True(Shown("panel2") && !Shown("panel1"));
+        Then("click nextButton2");
+        Assert.True(Shown("panel3") && !Shown("panel2"));
+        Then("click okButton");
+        Assert.False(Shown("howToPanel"));
+        Assert.True(Obj("panel1").activeSelf && !Obj("panel3").activeSelf);
+        var lines = Then("click helpButton3", "click recommendButton", "click twitterButton", "click inquiryButton");
+        Assert.True(Shown("helpMenu"));
+        Assert.Equal(new[] { "[url] https://apps.example", "[url] https://twitter.com/example_account", "[url] https://apps.example/mukashimukashi/" },
+            lines.Where(l => l.StartsWith("[url]")).Distinct());
+    }
+
+    [Fact]
+    public void TheFirstStage1PlayShowsTheHowToOnceAndStepsThroughIt()
+    {
+        Run("", ToStage1, "wait 2");
+        Assert.True(Shown("howToPanel"));
+        Assert.Equal(1, Pref("SHOW_HOWTO"));
+        Assert.Equal(Const.howtoMsg1_JP, Text("howtoText"));
+        Then("wait 1.4");
+        Assert.False(Shown("key"));
+        Then("call HowToManager onTapNext", "wait 0.1");
+        Assert.Equal(Const.howtoMsg2_JP, Text("howtoText"));
+        Assert.Equal("btnFinishImage", Sprite("btnNext"));
+        Then("wait 2");
+        Assert.Equal("bg3", Sprite("howToPanel"));
+        Then("call HowToManager onTapNext", "wait 0.1");
+        Assert.False(Shown("howToPanel"));
+        Then("scene stage1");
+        Assert.False(Shown("howToPanel"));
+    }
+
+    [Fact]
+    public void InStageMenuShowsTheTitleAndItsButtonsCloseToggleSoundRetryAndLeave()
+    {
+        var lines = Run("", ToStage1, "wait 2", "click menuButton");
+        Assert.Equal(Const.ChangeSceneText[0], Text("headerText"));
+        Assert.True(Shown("menuPanel"));
+        Assert.Equal("[se] s_menu", lines[^1]);
+        Assert.Equal("ステージ1", Text("stageText"));
+        Then("click infoButton");
+        Assert.Equal("[url] https://apps.example", lines[^1]);
+        Then("click soundButton");
+        Assert.Equal(("soundOffImage", 1, "[bgm] stop"), (Sprite("soundButton"), Pref("SOUND_CONFIG"), lines[^1]));
+        Then("click soundButton");
+        Assert.Equal(("soundOnImage", 0), (Sprite("soundButton"), Pref("SOUND_CONFIG")));
+        Assert.Contains("[bgm] BGM_momotarou", lines[^2..]);
+        Then("click closeButton");
+        Assert.False(Shown("menuPanel"));
+        Then("click btnMenu", "click btnSound");
+        Assert.Equal(("soundOff", 1), (Sprite("btnSound"), Pref("SOUND_CONFIG")));
+        Then("click btnSound", "click btnInfo");
+        Assert.Equal(("[url] https://apps.example", 0), (lines[^1], Pref("SOUND_CONFIG")));
+        Then("click btnClose");
+        Assert.False(Shown("menuPanel"));
+        Then("click menuButton", "click retryButton", "wait 0.1");
+        Assert.Equal("[scene] stage1", lines.Last(l => l.StartsWith("[scene]")));
+        Then("click btnOther", "wait 0.1");
+        Assert.Equal("title", Host.CurrentScene);
+    }
+
+    [Fact]
+    public void HintsUnlockOneByOneThroughTheMovieThenTheAnswer()
+    {
+        Run("", ToStage1, "wait 2", "click btnHintClose");
+        Assert.Equal(0, Alpha("hintPanel"));
+        Then("click hintButton", "call HintManager showHintMovie 1", "wait 1");
+        Assert.Equal(1, Alpha("hintPanel"));
+        Assert.Equal(Const.HintDic["1_1"], Text("hintTexts0"));
+        Assert.Equal(1, Pref("HINT_SHOWED_STAGE_1_1"));
+        Then("call HintManager showHintMovie 2", "wait 1", "call HintManager showHintMovie 3", "wait 1");
+        Assert.Equal(Const.HintDic["1_2"], Text("hintTexts1"));
+        Assert.Equal(Const.HintDic["1_3"], Text("answerText"));
+        Assert.False(Shown("hintObjRoot"));
+    }
+
+    [Fact]
+    public void AHintBeforeTheOneBeforeItOrOneAlreadySeenPlaysNoMovie()
+    {
+        var lines = Run("", ToStage1, "wait 2", "call HintManager showHintMovie 2", "call HintManager showHintMovie 3", "wait 1");
+        Assert.Equal(0, Pref("HINT_SHOWED_STAGE_1_2") + Pref("HINT_SHOWED_STAGE_1_3"));
+        Then("call HintManager showHintMovie 1", "wait 1", "call HintManager showHintMovie 1", "wait 1");
+        Assert.Single(lines, l => l.StartsWith("[ad] reward"));
+    }
+
+    [Theory]
+    [InlineData("Japanese", "ステージ1", "気になったものをタップしてみよう。", "雲ってフワフワしてクッションみたいだね。", "ビニール傘")]
+    [InlineData("English", "Stage1", "Tap any objects that catch your attention.", "Look for the hidden keys!", "Plastic umbrella")]
+    [InlineData("Korean", "스테이지1", "마음에 드는 것을 탭해보자.", "숨겨진 열쇠를 찾아보자!", "비닐우산")]
+    [InlineData("ChineseTraditional", "關卡1", "輕觸看看你覺得好奇的東西吧。", "找找看藏起來的鑰匙吧！", "塑膠傘")]
+    [InlineData("ChineseSimplified", "关卡1", "点击一下在意的地方看看吧。", "找找藏起来的钥匙吧！", "塑料伞")]
+    public void EachLanguageShowsItsOwnTexts(string lang, string stage, string howto, string hint, string item)
+    {
+        Run("--lang " + lang, ToStage1, "wait 2", "click menuButton", "call HintManager showHintMovie 1", "wait 1");
+        Assert.Equal((stage, howto, hint), (Text("stageText"), Text("howtoText"), Text("hintTexts0")));
+        Then("scene items", "call ItemLibraryManager onTapItem 0");
+        Assert.Equal(item, Text("itemName"));
+    }
+}
