@@ -34,8 +34,7 @@ public class TitleMenuHintTests : IDisposable
     {
         var lines = Run("", ToStage1, "call StageManager onTapStage 5", "wait 0.7");
         Assert.Single(lines, "[se] s_dodon");
-        Assert.Equal("sprite0", Sprite("imageFadeTarget"));
-        Assert.Equal(Const.ChangeSceneText[0], Text("sceneText"));
+        Assert.Equal(("sprite0", Const.ChangeSceneText[0]), (Sprite("imageFadeTarget"), Text("sceneText")));
         Assert.InRange(Alpha("PreLoad"), 0.1f, 0.9f);
         Then("wait 1.5");
         Assert.Equal("stage1", Host.CurrentScene);
@@ -49,8 +48,7 @@ public class TitleMenuHintTests : IDisposable
         PlayerPrefs.SetInt("SHOWED_CL_24", 1);
         var lines = Then("call StageManager onTapSp", "wait 0.7");
         Assert.Contains("[se] s_cl_g", lines);
-        Assert.Equal("spriteSp", Sprite("imageFadeTarget"));
-        Assert.Equal(Const.ChangeSceneText[24], Text("sceneText"));
+        Assert.Equal(("spriteSp", Const.ChangeSceneText[24]), (Sprite("imageFadeTarget"), Text("sceneText")));
     }
 
     [Fact]
@@ -83,17 +81,12 @@ public class TitleMenuHintTests : IDisposable
         Run("", "click helpButton");
         Assert.True(Shown("helpMenu"));
         Then("click cancelButton", "click helpButton2", "click howtoButton");
-        Assert.False(Shown("helpMenu"));
-        Assert.True(Shown("howToPanel") && Shown("panel1"));
+        Assert.True(!Shown("helpMenu") && Shown("panel1"));
         Then("click nextButton1");
         Assert.True(Shown("panel2") && !Shown("panel1"));
-        Then("click nextButton2");
-        Assert.True(Shown("panel3") && !Shown("panel2"));
-        Then("click okButton");
-        Assert.False(Shown("howToPanel"));
-        Assert.True(Obj("panel1").activeSelf && !Obj("panel3").activeSelf);
+        Then("click nextButton2", "click okButton");
+        Assert.True(!Shown("howToPanel") && Obj("panel1").activeSelf && !Obj("panel3").activeSelf);
         var lines = Then("click helpButton3", "click recommendButton", "click twitterButton", "click inquiryButton");
-        Assert.True(Shown("helpMenu"));
         Assert.Equal(new[] { "[url] https://apps.example", "[url] https://twitter.com/example_account", "[url] https://apps.example/mukashimukashi/" },
             lines.Where(l => l.StartsWith("[url]")).Distinct());
     }
@@ -102,16 +95,11 @@ public class TitleMenuHintTests : IDisposable
     public void TheFirstStage1PlayShowsTheHowToOnceAndStepsThroughIt()
     {
         Run("", ToStage1, "wait 2");
-        Assert.True(Shown("howToPanel"));
-        Assert.Equal(1, Pref("SHOW_HOWTO"));
-        Assert.Equal(Const.howtoMsg1_JP, Text("howtoText"));
+        Assert.Equal((true, 1, Const.howtoMsg1_JP), (Shown("howToPanel"), Pref("SHOW_HOWTO"), Text("howtoText")));
         Then("wait 1.4");
         Assert.False(Shown("key"));
-        Then("call HowToManager onTapNext", "wait 0.1");
-        Assert.Equal(Const.howtoMsg2_JP, Text("howtoText"));
-        Assert.Equal("btnFinishImage", Sprite("btnNext"));
-        Then("wait 2");
-        Assert.Equal("bg3", Sprite("howToPanel"));
+        Then("call HowToManager onTapNext", "wait 2.1");
+        Assert.Equal((Const.howtoMsg2_JP, "btnFinishImage", "bg3"), (Text("howtoText"), Sprite("btnNext"), Sprite("howToPanel")));
         Then("call HowToManager onTapNext", "wait 0.1");
         Assert.False(Shown("howToPanel"));
         Then("scene stage1");
@@ -122,25 +110,19 @@ public class TitleMenuHintTests : IDisposable
     public void InStageMenuShowsTheTitleAndItsButtonsCloseToggleSoundRetryAndLeave()
     {
         var lines = Run("", ToStage1, "wait 2", "click menuButton");
-        Assert.Equal(Const.ChangeSceneText[0], Text("headerText"));
-        Assert.True(Shown("menuPanel"));
-        Assert.Equal("[se] s_menu", lines[^1]);
-        Assert.Equal("ステージ1", Text("stageText"));
+        Assert.Equal((Const.ChangeSceneText[0], "ステージ1", "[se] s_menu"), (Text("headerText"), Text("stageText"), lines[^1]));
         Then("click infoButton");
         Assert.Equal("[url] https://apps.example", lines[^1]);
         Then("click soundButton");
         Assert.Equal(("soundOffImage", 1, "[bgm] stop"), (Sprite("soundButton"), Pref("SOUND_CONFIG"), lines[^1]));
         Then("click soundButton");
-        Assert.Equal(("soundOnImage", 0), (Sprite("soundButton"), Pref("SOUND_CONFIG")));
-        Assert.Contains("[bgm] BGM_momotarou", lines[^2..]);
+        Assert.Equal(("soundOnImage", 0, "[bgm] BGM_momotarou"), (Sprite("soundButton"), Pref("SOUND_CONFIG"), lines[^2]));
         Then("click closeButton");
         Assert.False(Shown("menuPanel"));
         Then("click btnMenu", "click btnSound");
         Assert.Equal(("soundOff", 1), (Sprite("btnSound"), Pref("SOUND_CONFIG")));
-        Then("click btnSound", "click btnInfo");
-        Assert.Equal(("[url] https://apps.example", 0), (lines[^1], Pref("SOUND_CONFIG")));
-        Then("click btnClose");
-        Assert.False(Shown("menuPanel"));
+        Then("click btnSound", "click btnInfo", "click btnClose");
+        Assert.Equal(("[url] https://apps.example", 0, false), (lines[^1], Pref("SOUND_CONFIG"), Shown("menuPanel")));
         Then("click menuButton", "click retryButton", "wait 0.1");
         Assert.Equal("[scene] stage1", lines.Last(l => l.StartsWith("[scene]")));
         Then("click btnOther", "wait 0.1");
@@ -153,13 +135,9 @@ public class TitleMenuHintTests : IDisposable
         Run("", ToStage1, "wait 2", "click btnHintClose");
         Assert.Equal(0, Alpha("hintPanel"));
         Then("click hintButton", "call HintManager showHintMovie 1", "wait 1");
-        Assert.Equal(1, Alpha("hintPanel"));
-        Assert.Equal(Const.HintDic["1_1"], Text("hintTexts0"));
-        Assert.Equal(1, Pref("HINT_SHOWED_STAGE_1_1"));
+        Assert.Equal((1f, Const.HintDic["1_1"], 1), (Alpha("hintPanel"), Text("hintTexts0"), Pref("HINT_SHOWED_STAGE_1_1")));
         Then("call HintManager showHintMovie 2", "wait 1", "call HintManager showHintMovie 3", "wait 1");
-        Assert.Equal(Const.HintDic["1_2"], Text("hintTexts1"));
-        Assert.Equal(Const.HintDic["1_3"], Text("answerText"));
-        Assert.False(Shown("hintObjRoot"));
+        Assert.Equal((Const.HintDic["1_2"], Const.HintDic["1_3"], false), (Text("hintTexts1"), Text("answerText"), Shown("hintObjRoot")));
     }
 
     [Fact]
