@@ -8,6 +8,8 @@ namespace Play
     {
         static partial void Hanasaka()
         {
+            Stage(17, "obj_hisyaku obj_hisyaku2 obj_hebi0 obj_hebi",
+                new Obj("obj_mizugame"));
         }
     }
 }
