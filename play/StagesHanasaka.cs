@@ -12,6 +12,11 @@ namespace Play
                 new Obj("obj_mizugame"));
             Stage(18, "obj_kemuri obj_ooban obj_ijiwaru obj_daikon_set_kame obj_koban obj_daikon_set_engawa obj_momotaro obj_hougyoku obj_kuwa_set obj_ana obj_kuwa_set2",
                 new Obj("target_daikon_set"), new Obj("target_daikon_set_engawa"), new Obj("target_ana"));
+            Stage(19, "obj_ijiwaru obj_hon_set obj_okama obj_senkou obj_senkou_set obj_witch obj_witch_set obj_kirakira anim6",
+                new Obj("anim6", null, true, null, typeof(SpriteAnimation)),
+                new Obj("setarea_hon"), new Obj("setarea_senkou"), new Obj("setarea_witch")).Sizes("clip=3");
+            Table["stage19"].Values["SpriteAnimation.intervals"] = new[] { 0.3f, 0.3f, 0.3f };
+            Table["stage19"].Links["SpriteAnimation.animTargetImage"] = "anim6";
         }
     }
 }
