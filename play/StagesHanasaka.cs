@@ -17,6 +17,11 @@ namespace Play
                 new Obj("setarea_hon"), new Obj("setarea_senkou"), new Obj("setarea_witch")).Sizes("clip=3");
             Table["stage19"].Values["SpriteAnimation.intervals"] = new[] { 0.3f, 0.3f, 0.3f };
             Table["stage19"].Links["SpriteAnimation.animTargetImage"] = "anim6";
+            Stage(22, "obj_anim8 obj_hanasaka_set obj_farmar obj_isi obj_kine_set obj_zaru",
+                new Obj("obj_anim8", null, true, null, typeof(SpriteAnimation)),
+                new Obj("setarea_kine"), new Obj("obj_hai"), new Obj("setarea_hanasaka")).Sizes("clip=3");
+            Table["stage22"].Values["SpriteAnimation.intervals"] = new[] { 0.3f, 0.3f, 0.3f };
+            Table["stage22"].Links["SpriteAnimation.animTargetImage"] = "obj_anim8";
         }
     }
 }
