@@ -22,6 +22,8 @@ namespace Play
                 new Obj("setarea_kine"), new Obj("obj_hai"), new Obj("setarea_hanasaka")).Sizes("clip=3");
             Table["stage22"].Values["SpriteAnimation.intervals"] = new[] { 0.3f, 0.3f, 0.3f };
             Table["stage22"].Links["SpriteAnimation.animTargetImage"] = "obj_anim8";
+            Stage(23, "obj_ijiwaru obj_ninja_set obj_tegami_ninja obj_kemuri obj_tono_set obj_hebi obj_hasami1 obj_hasami2 obj_hasami3 obj_hasami4 obj_cutarea obj_kami_set obj_fude_set",
+                new Obj("target_hasami"), new Obj("setarea_ninja"), new Obj("setarea_tono"));
         }
     }
 }
