@@ -24,6 +24,8 @@ namespace Play
             Table["stage22"].Links["SpriteAnimation.animTargetImage"] = "obj_anim8";
             Stage(23, "obj_ijiwaru obj_ninja_set obj_tegami_ninja obj_kemuri obj_tono_set obj_hebi obj_hasami1 obj_hasami2 obj_hasami3 obj_hasami4 obj_cutarea obj_kami_set obj_fude_set",
                 new Obj("target_hasami"), new Obj("setarea_ninja"), new Obj("setarea_tono"));
+            Stage(24, "obj_nawa obj_ijiwaru_prison obj_hebi1 obj_hebi2 obj_kagi obj_kemuri obj_poti_set",
+                new Obj("obj_ori"), new Obj("setarea_poti"));
         }
     }
 }
