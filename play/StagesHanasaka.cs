@@ -26,6 +26,13 @@ namespace Play
                 new Obj("target_hasami"), new Obj("setarea_ninja"), new Obj("setarea_tono"));
             Stage(24, "obj_nawa obj_ijiwaru_prison obj_hebi1 obj_hebi2 obj_kagi obj_kemuri obj_poti_set",
                 new Obj("obj_ori"), new Obj("setarea_poti"));
+            Stage(25, "obj_ehon1 obj_hasami obj_huutou_set obj_tana_up_open obj_tana_middle_open obj_tana_down_open taparea_osiire_open obj_key obj_book_white obj_huutou",
+                new Obj("obj_chabudai"),
+                new Obj("gameclearPanelSP", null, false),
+                new Obj("gameclearImageSP", null, true, "gameclearPanelSP"),
+                new Obj("textClearHead", null, false, "gameclearPanelSP"),
+                new Obj("textClearHead2", null, false, "gameclearPanelSP"),
+                new Obj("nextbutton", null, false, "gameclearPanelSP"));
         }
     }
 }
