@@ -10,6 +10,8 @@ namespace Play
             Stage(1, "obj_kumo2 obj_Ikarisaru obj_BigMomo",
                 new Obj("itemTargetKumo"),
                 new Obj("howToPanel", null, false, null, typeof(HowToManager)));
+            Stage(2, "obj_tudura_up obj_tudura_down obj_monpe1 obj_uwagi1 obj_oke_water obj_monpe2 obj_uwagi2 obj_momoba taparea_osiire_open",
+                new Obj("obj_mizugame"), new Obj("obj_fire"), new Obj("item_drop_area1"));
         }
     }
 }
