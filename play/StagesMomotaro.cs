@@ -12,6 +12,7 @@ namespace Play
                 new Obj("howToPanel", null, false, null, typeof(HowToManager)));
             Stage(2, "obj_tudura_up obj_tudura_down obj_monpe1 obj_uwagi1 obj_oke_water obj_monpe2 obj_uwagi2 obj_momoba taparea_osiire_open",
                 new Obj("obj_mizugame"), new Obj("obj_fire"), new Obj("item_drop_area1"));
+            Stage(3, "obj_momo_small obj_momo_big");
         }
     }
 }
