@@ -13,6 +13,9 @@ namespace Play
             Stage(2, "obj_tudura_up obj_tudura_down obj_monpe1 obj_uwagi1 obj_oke_water obj_monpe2 obj_uwagi2 obj_momoba taparea_osiire_open",
                 new Obj("obj_mizugame"), new Obj("obj_fire"), new Obj("item_drop_area1"));
             Stage(3, "obj_momo_small obj_momo_big");
+            Stage(4, "obj_tudura_up obj_tudura_down taparea_osiire_open anim1 obj_momotaro",
+                new Obj("anim1", null, true, null, typeof(SpriteAnimation))).Sizes("clip=3")
+                .Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.2f, 0.2f };
         }
     }
 }
