@@ -16,6 +16,8 @@ namespace Play
             Stage(4, "obj_tudura_up obj_tudura_down taparea_osiire_open anim1 obj_momotaro",
                 new Obj("anim1", null, true, null, typeof(SpriteAnimation))).Sizes("clip=3")
                 .Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.2f, 0.2f };
+            Stage(5, "obj_tudura_up obj_tudura_down taparea_osiire_open obj_kama_open obj_suribati_set obj_suribou_set",
+                new Obj("target_suribati"));
         }
     }
 }
