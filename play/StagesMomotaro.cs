@@ -18,6 +18,10 @@ namespace Play
                 .Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.2f, 0.2f };
             Stage(5, "obj_tudura_up obj_tudura_down taparea_osiire_open obj_kama_open obj_suribati_set obj_suribou_set",
                 new Obj("target_suribati"));
+            Stage(6, "obj_saruL_after obj_saruR_after obj_saru_set obj_inu_set anim2 obj_hebi obj_ana obj_hone obj_eda_hori",
+                new Obj("obj_saru_R"), new Obj("obj_inu2"), new Obj("obj_kirikabu"),
+                new Obj("anim2", null, true, null, typeof(SpriteAnimation))).Sizes("clip=3")
+                .Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.2f, 0.2f };
         }
     }
 }
