@@ -22,6 +22,7 @@ namespace Play
                 new Obj("obj_saru_R"), new Obj("obj_inu2"), new Obj("obj_kirikabu"),
                 new Obj("anim2", null, true, null, typeof(SpriteAnimation))).Sizes("clip=3")
                 .Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.2f, 0.2f };
+            Stage(7, "obj_oni_namake_sleep obj_oni_namake_tapped", new Obj("obj_taimatu"), new Obj("obj_dekainabe"));
         }
     }
 }
