@@ -24,7 +24,7 @@ namespace Play
         public HashSet<string> Hidden = new HashSet<string>();
         /// "Type.field" → object name, where a field's name differs from its object's.
         public Dictionary<string, string> Links = new Dictionary<string, string>();
-        /// Array lengths: "Type.field" or "field" → length.
+        /// Array and list lengths: "Type.field" or "field" → length.
         public Dictionary<string, int> Arrays = new Dictionary<string, int>();
         /// Values the scene gives plain fields: "Type.field" → value (e.g. frame intervals).
         public Dictionary<string, object> Values = new Dictionary<string, object>();
@@ -159,14 +159,15 @@ namespace Play
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsInitOnly) continue;
                     if (scene.Values.TryGetValue(t.Name + "." + f.Name, out var given)) f.SetValue(c, given);
                     var value = f.GetValue(c);
-                    if (f.FieldType.IsArray && (value == null || ((Array)value).Length == 0))
+                    bool list = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+                    if ((f.FieldType.IsArray || list) && (value == null || ((ICollection)value).Count == 0))
                     {
-                        var el = f.FieldType.GetElementType();
+                        var el = list ? f.FieldType.GetGenericArguments()[0] : f.FieldType.GetElementType();
                         if (!Fillable(el)) continue;
                         int n = scene.Arrays.TryGetValue(t.Name + "." + f.Name, out var k) ? k : scene.Arrays.GetValueOrDefault(f.Name);
                         var arr = Array.CreateInstance(el, n);
                         for (int i = 0; i < n; i++) arr.SetValue(Make(el, f.Name + i, scene, made), i);
-                        f.SetValue(c, arr);
+                        f.SetValue(c, list ? Activator.CreateInstance(f.FieldType, new object[] { arr }) : arr);
                     }
                     else if (Fillable(f.FieldType) && (value == null || (value is UnityEngine.Object u && !u)))
                     {
