@@ -1,6 +1,9 @@
 /*
  * Scene table: the stages of the first story (Momotaro, stages 1–8).
  */
+using System.Linq;
+using UnityEngine;
+
 namespace Play
 {
     public static partial class Scenes
@@ -23,6 +26,16 @@ namespace Play
                 new Obj("anim2", null, true, null, typeof(SpriteAnimation))).Sizes("clip=3")
                 .Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.2f, 0.2f };
             Stage(7, "obj_oni_namake_sleep obj_oni_namake_tapped", new Obj("obj_taimatu"), new Obj("obj_dekainabe"));
+
+            // Ten flowing things, cloned from the prefab (kept off-stage under a hidden holder, as a
+            // prefab asset is), dropped onto the left or right bank; each bank has seven places.
+            var banks = Enumerable.Range(0, 14).Select(i => new Obj((i < 7 ? "listObjLeft" : "listObjRight") + i % 7, null, false, null, typeof(PutObjAction)));
+            var images = (ImageData)Resources.Placeholder(typeof(ImageData), "_imageData");
+            foreach (var name in Const.TypeIdToImage.Values.Concat(Const.TypeIdToGroundImage.Values).Append("m94_tanuki"))
+                images.ListObjectSprite.Add((Sprite)Resources.Placeholder(typeof(Sprite), name));
+            Stage(8, "imgKemuri", banks.Concat(new[] { new Obj("drop_area_left"), new Obj("drop_area_right"), new Obj("prefabs", null, false),
+                new Obj("prefObjFlow", "flow", true, "prefabs", typeof(PutObjAction), typeof(ItemUseCheck)) }).ToArray())
+                .Sizes("listObjLeft=7 listObjRight=7").Values["Stage8Action._imageData"] = images;
         }
     }
 }
