@@ -7,6 +7,17 @@ namespace Play
     {
         static partial void Crane()
         {
+            Stage(9, "obj_kanaduti obj_kuma obj_turu_frozen obj_oni obj_a03",
+                new Obj("obj_yukimori11"), new Obj("obj_yukimori12"), new Obj("obj_yukimori21"),
+                new Obj("obj_yukimori22"), new Obj("obj_turu"),
+                new Obj("obj_a03", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
+        }
+
+        /// The frame count and interval of the stage's frame animations.
+        static Scene Frames(this Scene s, int n, float each)
+        {
+            s.Values["SpriteAnimation.intervals"] = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat(each, n));
+            return s.Sizes("clip=" + n);
         }
     }
 }
