@@ -11,6 +11,9 @@ namespace Play
                 new Obj("obj_yukimori11"), new Obj("obj_yukimori12"), new Obj("obj_yukimori21"),
                 new Obj("obj_yukimori22"), new Obj("obj_turu"),
                 new Obj("obj_a03", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
+            Stage(10, "obj_suribati_set obj_suribou_set obj_a04",
+                new Obj("putarea"),
+                new Obj("obj_a04", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
         }
 
         /// The frame count and interval of the stage's frame animations.
