@@ -14,6 +14,10 @@ namespace Play
             Stage(10, "obj_suribati_set obj_suribou_set obj_a04",
                 new Obj("putarea"),
                 new Obj("obj_a04", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
+            var s11 = Stage(11, "obj_hon_set obj_witch_ok obj_witch_ng obj_kirakira gameOverlap",
+                new Obj("obj_hosi32"), new Obj("hon_set_area"),
+                new Obj("DrinkManager", null, true, null, typeof(DrinkManager)));
+            s11.Links["DrinkManager.gameOverManager"] = "Manager";
         }
 
         /// The frame count and interval of the stage's frame animations.
