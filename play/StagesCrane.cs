@@ -18,6 +18,8 @@ namespace Play
                 new Obj("obj_hosi32"), new Obj("hon_set_area"),
                 new Obj("DrinkManager", null, true, null, typeof(DrinkManager)));
             s11.Links["DrinkManager.gameOverManager"] = "Manager";
+            Stage(12, "obj_yajirusi_set1 obj_yajirusi_set2 obj_yajirusi_set3 obj_musume1 obj_musume2 obj_musume3 obj_ijiwaruji obj_turuji",
+                new Obj("target_yajirusi_set1"), new Obj("target_yajirusi_set2"), new Obj("target_yajirusi_set3"));
         }
 
         /// The frame count and interval of the stage's frame animations.
