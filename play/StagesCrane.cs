@@ -21,6 +21,7 @@ namespace Play
             Stage(12, "obj_yajirusi_set1 obj_yajirusi_set2 obj_yajirusi_set3 obj_musume1 obj_musume2 obj_musume3 obj_ijiwaruji obj_turuji",
                 new Obj("target_yajirusi_set1"), new Obj("target_yajirusi_set2"), new Obj("target_yajirusi_set3"));
             Stage(13, "obj_kanaduti obj_ana obj_neji", new Obj("target_kanaduti"));
+            Stage(14);
         }
 
         /// The frame count and interval of the stage's frame animations.
