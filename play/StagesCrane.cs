@@ -22,6 +22,7 @@ namespace Play
                 new Obj("target_yajirusi_set1"), new Obj("target_yajirusi_set2"), new Obj("target_yajirusi_set3"));
             Stage(13, "obj_kanaduti obj_ana obj_neji", new Obj("target_kanaduti"));
             Stage(14);
+            Stage(15, "obj_hisyaku obj_rousoku", new Obj("obj_mizugame"), new Obj("area_splash"));
         }
 
         /// The frame count and interval of the stage's frame animations.
