@@ -23,6 +23,9 @@ namespace Play
             Stage(13, "obj_kanaduti obj_ana obj_neji", new Obj("target_kanaduti"));
             Stage(14);
             Stage(15, "obj_hisyaku obj_rousoku", new Obj("obj_mizugame"), new Obj("area_splash"));
+            Stage(16, "obj_tubasa_machine obj_tubasa_wood obj_farmar obj_ishi obj_a05",
+                new Obj("obj_yukimori11"), new Obj("obj_yukimori12"), new Obj("obj_yukimori21"),
+                new Obj("obj_a05", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
         }
 
         /// The frame count and interval of the stage's frame animations.
