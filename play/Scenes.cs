@@ -112,12 +112,14 @@ namespace Play
                 new Obj("ItemLibrary", null, true, null, typeof(ItemLibraryManager), typeof(ItemLibrarySwipe)),
                 new Obj("CollectRate", null, true, null, typeof(ItemCollectRate)),
                 new Obj("Scroll View", null, true, null, typeof(SnapScrollRect)),
-                new Obj("PageNation", null, true, null, typeof(PageNation))
+                new Obj("PageNation", null, true, null, typeof(PageNation)),
+                new Obj("LocalizeUtil", null, true, null, typeof(LocalizeUtil))
             ).Hide("dummyPane itemPopup").Sizes("itemWindows=40 pages=4");
 
             Add("ending",
                 new Obj("Ending", null, true, null, typeof(EndingManager)),
-                new Obj("IconLinkManager", null, true, null, typeof(IconLinkManager))
+                new Obj("IconLinkManager", null, true, null, typeof(IconLinkManager)),
+                new Obj("BgmManager", null, true, null, typeof(BgmManager))
             ).Hide("btnNext end2 textEnd panelReview").Sizes("endImages=6");
 
             Momotaro();
