@@ -83,7 +83,7 @@ namespace Play
             if (target == null || m == null) { Host.Print("no " + typeName + "." + method + " in this scene"); return; }
             var ps = m.GetParameters();
             var args = ps.Select((p, i) => i == 0 && arg != null ? Convert(arg, p.ParameterType) : Type.Missing).ToArray();
-            try { m.Invoke(target, args); }
+            try { if (m.Invoke(target, args) is System.Collections.IEnumerator e) ((MonoBehaviour)target).StartCoroutine(e); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
 
@@ -112,6 +112,8 @@ namespace Play
             if (text != null) s += ", text \"" + text.text + "\"";
             var group = go.GetComponent<CanvasGroup>();
             if (group != null) s += ", alpha " + group.alpha.ToString("0.##", CultureInfo.InvariantCulture);
+            if (go.transform.localPosition != Vector3.zero) s += ", at " + ((RectTransform)go.transform).anchoredPosition;
+            foreach (var c in Host.ComponentsOf(go).OfType<CanvasScaler>()) s += ", match " + c.matchWidthOrHeight.ToString(CultureInfo.InvariantCulture);
             Host.Print(s);
         }
 
