@@ -23,7 +23,7 @@ public class DebugTest: MonoBehaviour
 	{
 		for (int i = 0; i < 24; i++)
 		{ 
-			PlayerPrefs.SetInt( "CLEARED_SCENE_"+i, 1 );
+			PlayerPrefs.SetInt( "SHOWED_CL_"+(i+1), 1 );
 		}
 	}
 
