@@ -45,7 +45,7 @@ namespace UnityEngine
         /// Forgets every object, coroutine and clock reading: a fresh start of the player.
         public static void Reset()
         {
-            foreach (var go in objects.ToArray()) go.destroyed = true;
+            foreach (var go in objects.ToArray()) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
             objects.Clear(); pendingStart.Clear(); coroutines.Clear(); pendingDestroy.Clear();
             pendingScene = null; CurrentScene = null; Lines.Clear();
             Time.time = 0; Time.frameCount = 0;
