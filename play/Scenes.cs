@@ -105,8 +105,11 @@ namespace Play
                 new Obj("fadeImage", null, false),
                 new Obj("TMELoader", null, true, null, typeof(TMELoader)),
                 new Obj("GuiDebug", null, true, null, typeof(GuiDebug), typeof(DebugTest)),
-                new Obj("debugPanel", null, false)
-            ).Sizes("pages=3").Links["SplashManager.canvasSplash"] = "CanvasSplash";
+                new Obj("debugPanel", null, false),
+                new Obj("spriteAnim", null, true, null, typeof(SpriteAnimation))
+            ).Sizes("pages=3 SpriteAnimation.clip=3").Links["SplashManager.canvasSplash"] = "CanvasSplash";
+            Table["title"].Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.3f, 0.5f };
+            Table["title"].Values["SpriteAnimation.destroyOnFinished"] = true;
             Table["title"].Links["SplashManager.panelSplash"] = "SplashPanel";
 
             Add("items",
@@ -115,12 +118,14 @@ namespace Play
                 new Obj("ItemLibrary", null, true, null, typeof(ItemLibraryManager), typeof(ItemLibrarySwipe)),
                 new Obj("CollectRate", null, true, null, typeof(ItemCollectRate)),
                 new Obj("Scroll View", null, true, null, typeof(SnapScrollRect)),
-                new Obj("PageNation", null, true, null, typeof(PageNation))
+                new Obj("PageNation", null, true, null, typeof(PageNation)),
+                new Obj("LocalizeUtil", null, true, null, typeof(LocalizeUtil))
             ).Hide("dummyPane itemPopup").Sizes("itemWindows=40 pages=4");
 
             Add("ending",
                 new Obj("Ending", null, true, null, typeof(EndingManager)),
-                new Obj("IconLinkManager", null, true, null, typeof(IconLinkManager))
+                new Obj("IconLinkManager", null, true, null, typeof(IconLinkManager)),
+                new Obj("BgmManager", null, true, null, typeof(BgmManager))
             ).Hide("btnNext end2 textEnd panelReview").Sizes("endImages=6");
 
             Momotaro();
