@@ -105,11 +105,8 @@ namespace Play
                 new Obj("fadeImage", null, false),
                 new Obj("TMELoader", null, true, null, typeof(TMELoader)),
                 new Obj("GuiDebug", null, true, null, typeof(GuiDebug), typeof(DebugTest)),
-                new Obj("debugPanel", null, false),
-                new Obj("spriteAnim", null, true, null, typeof(SpriteAnimation))
-            ).Sizes("pages=3 SpriteAnimation.clip=3").Links["SplashManager.canvasSplash"] = "CanvasSplash";
-            Table["title"].Values["SpriteAnimation.intervals"] = new[] { 0.2f, 0.3f, 0.5f };
-            Table["title"].Values["SpriteAnimation.destroyOnFinished"] = true;
+                new Obj("debugPanel", null, false)
+            ).Sizes("pages=3").Links["SplashManager.canvasSplash"] = "CanvasSplash";
             Table["title"].Links["SplashManager.panelSplash"] = "SplashPanel";
 
             Add("items",

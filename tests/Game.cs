@@ -4,6 +4,7 @@
  */
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,9 @@ public static class Game
     public static List<string> Run(string options, params string[] commands)
     {
         Host.Echo = false;
+        // A fresh program: the game's static stage selection starts anew.
+        typeof(StageManager).GetField("stageNumber", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 1);
+        StageManager._isSelected = false;
         global::Play.Player.Start(("--prefs none " + options).Split(' ', System.StringSplitOptions.RemoveEmptyEntries));
         return Then(commands);
     }

@@ -122,16 +122,26 @@ public class LibraryEndingSoundToolsTests
         Assert.Equal("items", Host.CurrentScene);
     }
 
+    static void ReachStage4Animation(bool loop)
+    {
+        Run("--scene stage4", "call Stage4Action OnTapTogiishi", "click btnItemPopupClose", "drop item/togiishi target_togiishi",
+            "call Stage4Action OnTapHoutyou3", "click btnItemPopupClose", "drop item/houtyou3 obj_momoba", "wait 2", "click btnItemPopupClose");
+        Get<SpriteAnimation>("anim1").destroyOnFinished = true;
+        Get<SpriteAnimation>("anim1").isLoop = loop;
+        Then("drop item/houtyou1 obj_momoji", "wait 0.2");
+    }
+
     [Fact]
     public void FrameAnimationShowsEachFrameAtItsIntervalThenDestroysItself()
     {
-        Run("--scene title", "call SpriteAnimation StartAnimation", "wait 0.2");
+        ReachStage4Animation(false);
         Assert.Equal("clip0", SpriteOf("animTargetImage"));
-        Then("wait 0.3");
+        Then("wait 0.2");
         Assert.Equal("clip1", SpriteOf("animTargetImage"));
-        Then("wait 0.5");
+        Then("wait 0.2");
         Assert.Equal("clip2", SpriteOf("animTargetImage"));
-        Assert.Null(GameObject.Find("spriteAnim"));
+        Then("wait 0.2");
+        Assert.Null(GameObject.Find("anim1"));
     }
 
     [Fact]
@@ -193,11 +203,9 @@ public class LibraryEndingSoundToolsTests
     [Fact]
     public void ALoopingFrameAnimationStartsOverAndIsNotDestroyed()
     {
-        Run("--scene title");
-        Script<SpriteAnimation>().isLoop = true;
-        Then("call SpriteAnimation StartAnimation", "wait 1.1");
-        Assert.Equal("clip0", SpriteOf("animTargetImage"));
-        Then("wait 2");
-        Assert.NotNull(GameObject.Find("spriteAnim"));
+        ReachStage4Animation(true);
+        Then("wait 0.6");
+        Assert.Equal("clip1", SpriteOf("animTargetImage"));
+        Assert.NotNull(GameObject.Find("anim1"));
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-public class TitleMenuHintTests : IDisposable
+public class TitleMenuHintTests
 {
     static GameObject Obj(string name) => Play.Player.Find(name);
     static string Text(string name) => Obj(name).GetComponent<Text>().text;
@@ -13,9 +13,6 @@ public class TitleMenuHintTests : IDisposable
     static float Alpha(string name) => Obj(name).GetComponent<CanvasGroup>().alpha;
     static int Page => Obj("Scroll View").GetComponent<SnapScrollRect>().hIndex;
     const string ToStage1 = "call StageManager onTapStage 1";
-
-    // The stage number is a static of the game: a tap on the SP stage must not carry into other tests.
-    public void Dispose() => StageManager.Instance.StageNumber = 1;
 
     [Fact]
     public void SplashFadesInAndOutThenHides()
