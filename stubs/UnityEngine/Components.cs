@@ -28,7 +28,6 @@ namespace UnityEngine
         bool mainPlaying;
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
-        public float volume { get; set; } = 1;
 
         static void Announce(AudioClip c) =>
             Host.Print((c.name.StartsWith("BGM_") ? "[bgm] " : "[se] ") + c.name);
@@ -69,7 +68,6 @@ namespace UnityEngine.Events
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action call) => listeners.Add(call);
         public void RemoveListener(Action call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke()
         {
             foreach (var l in listeners.ToArray()) l();

@@ -64,12 +64,6 @@ namespace UnityEngine
             go.Activate();
             return original is GameObject ? go as T : go.GetComponent(original.GetType()) as T;
         }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            var t = (original as GameObject)?.transform ?? (original as Component).transform;
-            return Instantiate(original, t.localPosition, t.rotation, parent);
-        }
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
     }
 
     public class Component : Object
@@ -82,7 +76,6 @@ namespace UnityEngine
         public Component GetComponent(Type t) => gameObject.GetComponent(t);
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
 
         internal override void DestroyNow()
         {
@@ -137,10 +130,6 @@ namespace UnityEngine
             if (!state.done) Host.coroutines.Add(state);
             return new Coroutine { state = state };
         }
-        public void StopAllCoroutines()
-        {
-            foreach (var c in Host.coroutines) if (c.owner == this) c.done = true;
-        }
     }
 
     public class GameObject : Object
@@ -152,7 +141,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject => this;
-        public int layer { get; set; }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
@@ -251,7 +239,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            if (name.Contains('/')) name = name.Substring(name.LastIndexOf('/') + 1);
             return Host.objects.FirstOrDefault(o => !o.destroyed && o.name == name && o.activeInHierarchy);
         }
         public static GameObject FindGameObjectWithTag(string tag) =>
