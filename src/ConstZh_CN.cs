@@ -9,124 +9,71 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Every member is static or const, so callers go through the type name and never create an
-/// instance. Only the item identifiers that ItemDicToName refers to are kept here.
+/// Every member is static, so callers go through the type name and never create an
+/// instance.
 /// </summary>
 public class ConstZh_CN
 {
-  //Pop系
-  public const string POP_ITEM_UMBRELLA = "m13_umbrella_pop";
-  public const string POP_ITEM_CLUB = "m14_club_pop";
-  public const string POP_ITEM_HERA = "m19_hera_pop";
-  public const string POP_ITEM_DRINK = "m15_drink_pop";
-  public const string POP_ITEM_ONION = "m45_onion_pop";
-  public const string POP_ITEM_NEKOCAN = "m46_feed_pop";
-  public const string POP_ITEM_NEKOJARASI = "m38_neko_pop";
-  public const string POP_ITEM_ZURA = "m28_hairpiece_pop";
-  public const string POP_ITEM_NATA = "m58_nata_pop";
-  public const string POP_ITEM_KAGUYA = "m63_kaguya_pop";
-  public const string POP_ITEM_TEA = "m66_tea_pop";
-  public const string POP_ITEM_DANGO = "m67_dango_pop";
-  public const string POP_ITEM_WATER = "m70_water_pop";
-  public const string POP_ITEM_BIER = "m71_beer_pop";
-  public const string POP_ITEM_BOOK = "m177_book_pop";
-  public const string POP_ITEM_MOHIKAN = "m73_mohawk_pop";
-  public const string POP_ITEM_STEP = "m213_step_pop";
-  public const string POP_ITEM_NET = "m80_net_pop";
-  public const string POP_ITEM_FISHINGNET = "m111_fishing_pop";
-  public const string POP_ITEM_ORANGE = "m93_orange_pop";
-
-  public const string POP_ITEM_SPOON = "m97_spoon_pop";
-  public const string POP_ITEM_HERO_GLASS = "m98_glasses_pop";
-  public const string POP_ITEM_3D_GLASS = "m105_3dglasses_pop";
-  public const string POP_ITEM_PUMP = "m116_pump_pop";
-  public const string POP_ITEM_FISHBONE = "m124_bone_pop";
-  public const string POP_ITEM_FISHFOOD = "m123_bait_pop";
-  public const string POP_ITEM_ROD = "m88_rod1_pop";
-  public const string POP_ITEM_FISH = "m125_fish_pop";
-
-  public const string POP_ITEM_RECORD1 = "m128_record1_pop";
-
-  public const string POP_ITEM_JUICE1 = "m147_juice1_pop";
-  public const string POP_ITEM_JUICE2 = "m148_juice2_pop";
-
-  public const string POP_ITEM_SCISSOR = "m155_scissors_pop";
-  public const string POP_ITEM_ROPE = "m154_rope2_pop";
-
-  public const string POP_ITEM_SNOWMAN = "m161_snowman1_pop";
-
-  public const string POP_ITEM_BUCKET1 = "m164_bucket1_pop";
-
-  public const string POP_ITEM_HAMMER = "m215_hummer_pop";
-
-  public const string POP_ITEM_BANANA = "m178_banana_pop";
-
-  public const string POP_ITEM_ZABUTON = "m176_cushion_pop";
-
-  public const string POP_ITEM_ROCKET1 = "m191_rocket1_pop";
-
-  public const string POP_ITEM_IMPORTANT = "m207_picture_pop";
-
   //番号から引く
   public static Dictionary<int, string> ItemDicToName = new Dictionary<int, string>()
   {
 
-    {1,POP_ITEM_UMBRELLA},
-    {2,POP_ITEM_CLUB},
-    {3,POP_ITEM_HERA},
-    {4, POP_ITEM_DRINK},
-    {5, POP_ITEM_NEKOJARASI},
-    {6, POP_ITEM_ONION},
+    {1,"m13_umbrella_pop"},
+    {2,"m14_club_pop"},
+    {3,"m19_hera_pop"},
+    {4, "m15_drink_pop"},
+    {5, "m38_neko_pop"},
+    {6, "m45_onion_pop"},
 
-    {7, POP_ITEM_NEKOCAN},
+    {7, "m46_feed_pop"},
 
-    {8, POP_ITEM_ZURA},
+    {8, "m28_hairpiece_pop"},
 
-    {9, POP_ITEM_NATA},
-    {10, POP_ITEM_KAGUYA},
-    {11, POP_ITEM_TEA},
-    {12, POP_ITEM_DANGO},
+    {9, "m58_nata_pop"},
+    {10, "m63_kaguya_pop"},
+    {11, "m66_tea_pop"},
+    {12, "m67_dango_pop"},
 
-    {13, POP_ITEM_WATER},
-    {14, POP_ITEM_BIER},
+    {13, "m70_water_pop"},
+    {14, "m71_beer_pop"},
 
-    {15, POP_ITEM_MOHIKAN},
+    {15, "m73_mohawk_pop"},
 
-    {16, POP_ITEM_NET},
-    {17, POP_ITEM_STEP},
+    {16, "m80_net_pop"},
+    {17, "m213_step_pop"},
 
-    {18, POP_ITEM_ORANGE},
-    {19, POP_ITEM_SPOON},
+    {18, "m93_orange_pop"},
+    {19, "m97_spoon_pop"},
 
-    {20, POP_ITEM_HERO_GLASS},
-    {21, POP_ITEM_3D_GLASS},
-    {22, POP_ITEM_FISHINGNET},
+    {20, "m98_glasses_pop"},
+    {21, "m105_3dglasses_pop"},
+    {22, "m111_fishing_pop"},
 
-    {23, POP_ITEM_PUMP},
-    {24, POP_ITEM_FISHFOOD},
-    {25, POP_ITEM_FISHBONE},
-    {26, POP_ITEM_FISH},
-    {27, POP_ITEM_ROD},
-    {28, POP_ITEM_RECORD1},
+    {23, "m116_pump_pop"},
+    {24, "m123_bait_pop"},
+    {25, "m124_bone_pop"},
+    {26, "m125_fish_pop"},
+    {27, "m88_rod1_pop"},
+    {28, "m128_record1_pop"},
 
-    {29, POP_ITEM_JUICE1},
-    {30, POP_ITEM_JUICE2},
+    {29, "m147_juice1_pop"},
+    {30, "m148_juice2_pop"},
 
-    {31, POP_ITEM_ROPE},
-    {32, POP_ITEM_SCISSOR},
+    {31, "m154_rope2_pop"},
+    {32, "m155_scissors_pop"},
 
-    {33, POP_ITEM_SNOWMAN},
+    {33, "m161_snowman1_pop"},
 
-    {34, POP_ITEM_BUCKET1},
-    {35, POP_ITEM_HAMMER},
+    {34, "m164_bucket1_pop"},
+    {35, "m215_hummer_pop"},
 
-    {36, POP_ITEM_ZABUTON},
-    {37, POP_ITEM_BOOK},
-    {38, POP_ITEM_BANANA},
+    {36, "m176_cushion_pop"},
+    {37, "m177_book_pop"},
+    {38, "m178_banana_pop"},
 
-    {39, POP_ITEM_ROCKET1},
+    {39, "m191_rocket1_pop"},
 
-    {40, POP_ITEM_IMPORTANT},
+    {40, "m207_picture_pop"},
 
   };
 
