@@ -1,7 +1,7 @@
 /*
  * Holds the Korean item and hint texts as static members that need no instance.
- * ItemDicToName turns an item number from 1 to 40 into the item's identifier string. The number
- * minus one indexes ItemName and ItemDetail, whose 40 entries follow the same order as ConstEn.
+ * ItemDicToName (the same table as Const's) turns an item number from 1 to 40 into the item's
+ * identifier string. The number minus one indexes ItemName and ItemDetail, whose 40 entries follow the same order as ConstEn.
  * HintDic keys each hint by stage and hint number joined by an underscore, from "1_1" to "32_2",
  * the same keys as ConstEn.HintDic.
  */
@@ -15,67 +15,7 @@ using System.Collections.Generic;
 public class ConstKo
 {
   //番号から引く
-  public static Dictionary<int, string> ItemDicToName = new Dictionary<int, string>()
-  {
-
-    {1,"m13_umbrella_pop"},
-    {2,"m14_club_pop"},
-    {3,"m19_hera_pop"},
-    {4, "m15_drink_pop"},
-    {5, "m38_neko_pop"},
-    {6, "m45_onion_pop"},
-
-    {7, "m46_feed_pop"},
-
-    {8, "m28_hairpiece_pop"},
-
-    {9, "m58_nata_pop"},
-    {10, "m63_kaguya_pop"},
-    {11, "m66_tea_pop"},
-    {12, "m67_dango_pop"},
-
-    {13, "m70_water_pop"},
-    {14, "m71_beer_pop"},
-
-    {15, "m73_mohawk_pop"},
-
-    {16, "m80_net_pop"},
-    {17, "m213_step_pop"},
-
-    {18, "m93_orange_pop"},
-    {19, "m97_spoon_pop"},
-
-    {20, "m98_glasses_pop"},
-    {21, "m105_3dglasses_pop"},
-    {22, "m111_fishing_pop"},
-
-    {23, "m116_pump_pop"},
-    {24, "m123_bait_pop"},
-    {25, "m124_bone_pop"},
-    {26, "m125_fish_pop"},
-    {27, "m88_rod1_pop"},
-    {28, "m128_record1_pop"},
-
-    {29, "m147_juice1_pop"},
-    {30, "m148_juice2_pop"},
-
-    {31, "m154_rope2_pop"},
-    {32, "m155_scissors_pop"},
-
-    {33, "m161_snowman1_pop"},
-
-    {34, "m164_bucket1_pop"},
-    {35, "m215_hummer_pop"},
-
-    {36, "m176_cushion_pop"},
-    {37, "m177_book_pop"},
-    {38, "m178_banana_pop"},
-
-    {39, "m191_rocket1_pop"},
-
-    {40, "m207_picture_pop"},
-
-  };
+  public static Dictionary<int, string> ItemDicToName = Const.ItemDicToName;
 
   /// <summary>
   /// Item names in item-number order: ItemName[n - 1] is the name of item n. Array.AsReadOnly
