@@ -55,6 +55,13 @@ namespace Play
             return s;
         }
 
+        /// The scene's frame animations: that many frames, each shown for that long.
+        static Scene Frames(this Scene s, int frames, float seconds)
+        {
+            s.Values["SpriteAnimation.intervals"] = Enumerable.Repeat(seconds, frames).ToArray();
+            return s.Sizes("clip=" + frames);
+        }
+
         /// A stage scene: its action script, its own objects, then the managers, header, menu and
         /// hint panel that every stage holds.
         static Scene Stage(int n, string hidden = "", params Obj[] own)

@@ -7,19 +7,13 @@ namespace Play
     {
         static partial void Crane()
         {
-            // The crane's frame animations: four frames of 0.7 s.
-            static Scene Frames(Scene s)
-            {
-                s.Values["SpriteAnimation.intervals"] = new[] { 0.7f, 0.7f, 0.7f, 0.7f };
-                return s.Sizes("clip=4");
-            }
-            Frames(Stage(9, "obj_kanaduti obj_kuma obj_turu_frozen obj_oni obj_a03",
+            Stage(9, "obj_kanaduti obj_kuma obj_turu_frozen obj_oni obj_a03",
                 new Obj("obj_yukimori11"), new Obj("obj_yukimori12"), new Obj("obj_yukimori21"),
                 new Obj("obj_yukimori22"), new Obj("obj_turu"),
-                new Obj("obj_a03", null, true, null, typeof(SpriteAnimation))));
-            Frames(Stage(10, "obj_suribati_set obj_suribou_set obj_a04",
+                new Obj("obj_a03", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
+            Stage(10, "obj_suribati_set obj_suribou_set obj_a04",
                 new Obj("putarea"),
-                new Obj("obj_a04", null, true, null, typeof(SpriteAnimation))));
+                new Obj("obj_a04", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
             var s11 = Stage(11, "obj_hon_set obj_witch_ok obj_witch_ng obj_kirakira gameOverlap",
                 new Obj("obj_hosi32"), new Obj("hon_set_area"),
                 new Obj("DrinkManager", null, true, null, typeof(DrinkManager)));
@@ -29,9 +23,9 @@ namespace Play
             Stage(13, "obj_kanaduti obj_ana obj_neji", new Obj("target_kanaduti"));
             Stage(14);
             Stage(15, "obj_hisyaku obj_rousoku", new Obj("obj_mizugame"), new Obj("area_splash"));
-            Frames(Stage(16, "obj_tubasa_machine obj_tubasa_wood obj_farmar obj_ishi obj_a05",
+            Stage(16, "obj_tubasa_machine obj_tubasa_wood obj_farmar obj_ishi obj_a05",
                 new Obj("obj_yukimori11"), new Obj("obj_yukimori12"), new Obj("obj_yukimori21"),
-                new Obj("obj_a05", null, true, null, typeof(SpriteAnimation))));
+                new Obj("obj_a05", null, true, null, typeof(SpriteAnimation))).Frames(4, 0.7f);
         }
     }
 }

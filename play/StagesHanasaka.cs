@@ -14,14 +14,12 @@ namespace Play
                 new Obj("target_daikon_set"), new Obj("target_daikon_set_engawa"), new Obj("target_ana"));
             Stage(19, "obj_ijiwaru obj_hon_set obj_okama obj_senkou obj_senkou_set obj_witch obj_witch_set obj_kirakira anim6",
                 new Obj("anim6", null, true, null, typeof(SpriteAnimation)),
-                new Obj("setarea_hon"), new Obj("setarea_senkou"), new Obj("setarea_witch")).Sizes("clip=3");
-            Table["stage19"].Values["SpriteAnimation.intervals"] = new[] { 0.3f, 0.3f, 0.3f };
-            Table["stage19"].Links["SpriteAnimation.animTargetImage"] = "anim6";
+                new Obj("setarea_hon"), new Obj("setarea_senkou"), new Obj("setarea_witch")).Frames(3, 0.3f)
+                .Links["SpriteAnimation.animTargetImage"] = "anim6";
             Stage(22, "obj_anim8 obj_hanasaka_set obj_farmar obj_isi obj_kine_set obj_zaru",
                 new Obj("obj_anim8", null, true, null, typeof(SpriteAnimation)),
-                new Obj("setarea_kine"), new Obj("obj_hai"), new Obj("setarea_hanasaka")).Sizes("clip=3");
-            Table["stage22"].Values["SpriteAnimation.intervals"] = new[] { 0.3f, 0.3f, 0.3f };
-            Table["stage22"].Links["SpriteAnimation.animTargetImage"] = "obj_anim8";
+                new Obj("setarea_kine"), new Obj("obj_hai"), new Obj("setarea_hanasaka")).Frames(3, 0.3f)
+                .Links["SpriteAnimation.animTargetImage"] = "obj_anim8";
             Stage(23, "obj_ijiwaru obj_ninja_set obj_tegami_ninja obj_kemuri obj_tono_set obj_hebi obj_hasami1 obj_hasami2 obj_hasami3 obj_hasami4 obj_cutarea obj_kami_set obj_fude_set",
                 new Obj("target_hasami"), new Obj("setarea_ninja"), new Obj("setarea_tono"));
             Stage(24, "obj_nawa obj_ijiwaru_prison obj_hebi1 obj_hebi2 obj_kagi obj_kemuri obj_poti_set",
