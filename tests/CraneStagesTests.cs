@@ -44,13 +44,21 @@ public class CraneStagesTests
         ";OnTapHon3;OnTapTubo2;" + Close + ";drop item/magicaltubo2 hon_set_area")]
     [InlineData(12, "OnTapYajirusiR;" + Close + ";OnTapYajirusiL;" + Close + ";OnTapYajirusiC;" + Close +
         ";drop item/yajirusi4 target_yajirusi_set1;OnTapHikido1;wait 1.2;OnTapHikido1")]
-    [InlineData(13, "OnTapHataori")]
     [InlineData(14, "OnTapOkasi")]
     [InlineData(15, "OnTapHibati")]
     [InlineData(16, "OnTapTuru")]
     public void AWrongMoveInEachStageEndsInItsGameOver(int n, string moves)
     {
         Play(n, moves + ";wait 2");
+        Assert.True(Shown("gameOverPanel"));
+    }
+
+    [Fact]
+    public void Stage13sDelayedGameOverKeepsItsSecondAfterSecondsOfPlay()
+    {
+        Play(13, "wait 2;OnTapHataori");
+        Assert.False(Shown("gameOverPanel"));
+        Then("wait 1");
         Assert.True(Shown("gameOverPanel"));
     }
 

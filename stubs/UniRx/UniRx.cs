@@ -22,6 +22,8 @@ namespace UniRx
     internal static class FrameClock
     {
         internal static HistoricalScheduler scheduler = new HistoricalScheduler();
+        /// The game's time; timers count from it, as the scheduler only catches up with it each frame.
+        internal static DateTimeOffset Now => DateTimeOffset.MinValue + TimeSpan.FromSeconds(Time.time);
         internal static readonly List<(Behaviour owner, Subject<Unit> subject)> updates = new List<(Behaviour, Subject<Unit>)>();
         internal static readonly List<(IDisposable d, GameObject go)> bound = new List<(IDisposable, GameObject)>();
 
@@ -33,7 +35,7 @@ namespace UniRx
 
         static void Tick()
         {
-            scheduler.AdvanceTo(DateTimeOffset.MinValue + TimeSpan.FromSeconds(Time.time));
+            scheduler.AdvanceTo(Now);
             foreach (var (owner, subject) in updates.ToArray())
             {
                 if (!owner) { updates.Remove((owner, subject)); subject.OnCompleted(); }
@@ -46,8 +48,8 @@ namespace UniRx
 
     public static class Observable
     {
-        public static IObservable<long> Timer(TimeSpan dueTime) => RxObservable.Timer(dueTime, FrameClock.scheduler);
-        public static IObservable<long> Interval(TimeSpan period) => RxObservable.Interval(period, FrameClock.scheduler);
+        public static IObservable<long> Timer(TimeSpan dueTime) => RxObservable.Timer(FrameClock.Now + dueTime, FrameClock.scheduler);
+        public static IObservable<long> Interval(TimeSpan period) => RxObservable.Timer(FrameClock.Now + period, period, FrameClock.scheduler);
 
         /// Passes on the first value that matches, then completes; it never blocks.
         public static IObservable<T> First<T>(this IObservable<T> source, Func<T, bool> predicate) =>
