@@ -35,8 +35,19 @@ namespace Play
             PlayerPrefs.Path = prefs == "none" ? null : prefs;
             Screen.width = int.Parse(screen.Split('x')[0]);
             Screen.height = int.Parse(screen.Split('x')[1]);
+            Select(scene);
             Host.LoadScene(scene);
             Host.Frame();
+        }
+
+        /// A stage is reached as the story select reaches it: the title's StageManager (and what
+        /// the title keeps across scenes) is there, past its splash, and selects the stage.
+        static void Select(string scene)
+        {
+            if (!scene.StartsWith("stage") || !int.TryParse(scene.Substring(5), out int stage)) return;
+            if (UnityEngine.Object.FindObjectOfType<StageManager>() == null) Host.LoadScene("title");
+            for (float end = Time.time + 10; !SplashManager.Instance.isShowedSplash && Time.time < end;) Host.Frame();
+            StageManager.Instance.selectStage(stage);
         }
 
         /// Runs one command, then a frame; false after `quit`.
@@ -48,7 +59,7 @@ namespace Play
             switch (w[0])
             {
                 case "quit": return false;
-                case "scene": SceneManager.LoadScene(rest); break;
+                case "scene": Select(rest); SceneManager.LoadScene(rest); break;
                 case "call": Call(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
                 case "click": Find(rest)?.GetComponent<Button>().onClick.Invoke(); break;
                 case "drop": Drop(w[1], string.Join(" ", w.Skip(2))); break;

@@ -28,6 +28,8 @@ namespace Play
         public Dictionary<string, int> Arrays = new Dictionary<string, int>();
         /// Values the scene gives plain fields: "Type.field" → value (e.g. frame intervals).
         public Dictionary<string, object> Values = new Dictionary<string, object>();
+        /// Objects that the code fades in: their CanvasGroup starts at alpha 0.
+        public HashSet<string> Faded = new HashSet<string>();
     }
 
     public static partial class Scenes
@@ -45,6 +47,23 @@ namespace Play
         static Scene Hide(this Scene s, string names)
         {
             foreach (var n in names.Split(' ', StringSplitOptions.RemoveEmptyEntries)) s.Hidden.Add(n);
+            return s;
+        }
+
+        static Scene Fade(this Scene s, string names)
+        {
+            foreach (var n in names.Split(' ', StringSplitOptions.RemoveEmptyEntries)) s.Faded.Add(n);
+            return s;
+        }
+
+        /// The stage's ImageData: blank pictures named after those its script asks for, the
+        /// characters ("c…") in the character list and the rest in the object list.
+        static Scene Images(this Scene s, params string[] names)
+        {
+            var images = (ImageData)Resources.Placeholder(typeof(ImageData), "_imageData");
+            foreach (var name in names)
+                (name[0] == 'c' ? images.ListCharaSprite : images.ListObjectSprite).Add((Sprite)Resources.Placeholder(typeof(Sprite), name));
+            s.Values[s.Objects[0].Scripts[0].Name + "._imageData"] = images;
             return s;
         }
 
@@ -160,6 +179,7 @@ namespace Play
                     Fill(c, scene, made);
             foreach (var o in scene.Objects) if (!o.Active) made[o.Name].SetActive(false);
             foreach (var n in scene.Hidden) if (made.TryGetValue(n, out var h)) h.SetActive(false);
+            foreach (var n in scene.Faded) made[n].GetComponent<CanvasGroup>().alpha = 0;
             return true;
         }
 

@@ -22,8 +22,12 @@ public class HanasakaStagesTests
     }
 
     [Fact]
-    public void Stage17IsSolvedToItsClear() => Clears(17, "OnTapTudura", "OnTapHisyaku", Close, "drop item/hisyaku1 obj_mizugame", Close,
-        "drop item/hisyaku2 obj_poti", "wait 3", "OnTapPoti", "wait 3");
+    public void Stage17IsSolvedToItsClearPotiCleanedDrawnByName()
+    {
+        Clears(17, "OnTapTudura", "OnTapHisyaku", Close, "drop item/hisyaku1 obj_mizugame", Close,
+            "drop item/hisyaku2 obj_poti", "wait 3", "OnTapPoti", "wait 3");
+        Assert.Equal("c62_poti2", global::Play.Player.Find("obj_poti").GetComponent<Image>().sprite.name);
+    }
 
     [Fact]
     public void Stage18IsSolvedToItsClear() => Clears(18, "OnTapTuduraUp", "OnTapOoban", Close, "OnTapKuwa", Close, "OnTapDaikonL", Close,
@@ -38,9 +42,14 @@ public class HanasakaStagesTests
         "drop item/magicaltubo1 setarea_hon", "OnTapWitch", Close, "drop item/witch setarea_witch", "OnTapWitchSet", "wait 12" }).ToArray());
 
     [Fact]
-    public void Stage22IsSolvedToItsClear() => Clears(22, "OnTapKine", Close, "OnTapKusa", "wait 0.5", "OnTapIshi", Close,
-        "drop item/kine setarea_kine", "drop item/hikaruisi setarea_kine", "wait 7.5", "OnTapZaru", Close, "drop item/zaru1 obj_hai",
-        Close, "OnTapHanasakaJi", Close, "drop item/hanasakaji setarea_hanasaka", "drop item/zaru2 obj_hanasaka_set", "wait 3");
+    public void Stage22IsSolvedToItsClearItsBasketRefusedUntilPotiAppears()
+    {
+        Play(22, "OnTapZaru");
+        Assert.DoesNotContain("[se] s_get", UnityEngine.Host.Lines);
+        Clears(22, "OnTapKine", Close, "OnTapKusa", "wait 0.5", "OnTapIshi", Close,
+            "drop item/kine setarea_kine", "drop item/hikaruisi setarea_kine", "wait 7.5", "OnTapZaru", Close, "drop item/zaru1 obj_hai",
+            Close, "OnTapHanasakaJi", Close, "drop item/hanasakaji setarea_hanasaka", "drop item/zaru2 obj_hanasaka_set", "wait 3");
+    }
 
     [Fact]
     public void Stage23IsSolvedToItsClear() => Clears(23, "OnTapHasami", Close, "drop item/hasami target_hasami", "wait 4", Close,

@@ -15,7 +15,11 @@ public class LibraryEndingSoundToolsTests
     [Fact]
     public void DrinkGameOverEndsOnScreen16AndHidePanelHidesTheDrink()
     {
-        Run("--scene stage11", "call DrinkManager OnGetDrink", "wait 1.1");
+        Run("--scene stage11");
+        Assert.Equal(0, Get<CanvasGroup>("drinkPanel").alpha);
+        Then("call DrinkManager OnGetDrink");
+        Assert.Equal(1, Get<CanvasGroup>("drinkPanel").alpha);
+        Then("wait 1.1");
         Assert.Equal("imageDrink2", SpriteOf("drinkPanel"));
         Then("call DrinkManager HidePanel");
         Assert.Equal(0, Get<CanvasGroup>("drinkPanel").alpha);
