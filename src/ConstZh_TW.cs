@@ -3,9 +3,9 @@
  * Item identifiers are string constants. ItemDicToNumber turns an identifier into a number from 1
  * to 40, and ItemDicToName turns that number back into the identifier. The number minus one
  * indexes ItemName and ItemDetail, whose 40 entries follow the same order. HintDic keys each hint
- * by stage and hint number joined by an underscore, from "1_1" to "32_2". All collections are
- * built by field initializers when the type is first used, so a duplicate key in any dictionary
- * initializer would throw then, before any lookup can run.
+ * by stage and hint number joined by an underscore, from "1_1" to "32_2", with the answers "1_3" to
+ * "25_3". All collections are built by field initializers when the type is first used, so a
+ * duplicate key in any dictionary initializer would throw then, before any lookup can run.
  */
 using System;
 using System.Collections.Generic;
@@ -499,6 +499,56 @@ public class ConstZh_TW
 
     {"32_1","想點辦法讓年輕職員下班吧。"},
     {"32_2","用螺絲起子打開配電盤之後，關掉電路器吧！"},
+
+    {"1_3","①把雲朵軟墊放到樹下。\n②讓下排右邊的桃子掉到雲朵上。\n③把營養劑給桃子，桃子變大之後就摸摸看吧。"},
+
+    {"2_3","用地爐的灰把上衣和燈籠褲弄髒，然後放在房間裡吧。"},
+
+    {"3_3","用鐵鎚敲碎岩石，打開水門，等桃子漂下去之後再把水門關上吧。"},
+
+    {"4_3","用磨刀石把燒焦的菜刀磨利，再交給老爺爺吧。"},
+
+    {"5_3","做好吉備糰子之後，就交給桃太郎吧！"},
+
+    {"6_3","①用樹枝挖地面，找出骨頭。\n②把骨頭交給狗。\n③摘下三朵花做成花束，交給猴子。\n④把狗和猴子放到樹樁上。\n⑤把葉子交給猴子。"},
+
+    {"7_3","①用藍色蘑菇讓守門人和廚師睡著。\n②用紅色蘑菇讓躺著的鬼睡著。\n③用火把點燃木棒。\n④把鍋子點上火，放入藍色蘑菇。\n⑤把葫蘆放進鍋裡，讓它變成藍色葫蘆。\n⑥用藍色葫蘆讓拿棍棒的鬼和鬼老大睡著。"},
+
+    {"8_3","把狗、猴子、雉雞、鬼和財寶放到左邊，其他的放到右邊就是正確答案喔。"},
+
+    {"9_3","用鐵鎚把冰敲碎吧。"},
+
+    {"10_3","塗上藥再纏上繃帶，治療就完成囉。"},
+
+    {"11_3","①書做好之後，放到鶴的附近吧。\n②打開書，滑動星星壺吧。\n③把樹枝和最右邊的星星合在一起吧。\n④把魔杖交給魔法師之後，輕觸看看吧。"},
+
+    {"12_3","①做好大箭頭之後，放到中間那間房子上方的天空吧。\n②姑娘來了之後，打開大門看看吧。"},
+
+    {"13_3","用鐵鎚在右邊裡側的牆上打個洞吧。把螺絲裝到織布機上就能修好囉。"},
+
+    {"14_3","按照辣味壺、點心的順序拿給城主大人吧。\n城主心情變好之後，就把布匹交給他吧。"},
+
+    {"15_3","①把紙拉門弄濕，戳個洞\n②拿到蠟燭，用火盆點火\n③把蠟燭放回去，房間的燈就會亮起，浮現出鶴的剪影喔"},
+
+    {"16_3","把機械翅膀裝到鶴身上。\n把藍色石頭的力量賦予變成機械的鶴吧。"},
+
+    {"17_3","把水缸裡的水潑在髒兮兮的狗身上，波奇就會出現喔。\n之後再摸摸波奇吧。"},
+
+    {"18_3","①用鋤頭在田裡挖個洞吧。\n②按照大判金幣、小判金幣、寶玉的順序放進洞裡吧。\n③最後用鋤頭把洞填起來吧。"},
+
+    {"19_3","①向妖嬈的魔法師拿線香吧。\n②把線香供在墳前，然後多次輕觸墳墓。\n③波奇的幽靈出現後，向牠拿魔法壺吧。\n④用魔法壺呼喚魔法師吧。\n⑤把魔法師帶到墳墓旁邊之後，輕觸看看吧。"},
+
+    {"20_3","①用藍色蘑菇讓老爺爺睡著吧。\n②把寶玉放到灶上看看吧。\n③向波奇的幽靈拿枕頭吧。\n④鋪好棉被、放上枕頭之後，摸摸看枕頭吧。"},
+
+    {"21_3","用研缽把草莓和橘子做成水果精華。\n把水果精華灑在樹上，猴子們就會出現，把葉子全部拿走喔。"},
+
+    {"22_3","把開花爺爺移到樹下，再滑動裝著灰的竹篩。\n鶴和雉雞就會飛來，花就會開了喔。"},
+
+    {"23_3","①用剪刀剪開天空，拿到紙。\n②把紙放在房子前面吧。\n③用毛筆和紙寫信吧。\n④寫好信之後交給忍者，送到城主那裡。\n⑤把城主大人移到樹下吧。"},
+
+    {"24_3","①把四個壞心爺爺的顏色從左邊開始設成奶油色/棕色/綠色/粉紅色，然後按下按鈕吧。\n②拿到繩子之後，抓住爺爺們。\n③把抓到的爺爺們關進牢裡吧。\n④向最右邊草叢裡的蛇拿鑰匙吧。\n⑤把牢房鎖上之後，波奇的幽靈就會出現。\n⑥把波奇滑到最右邊畫面的天空吧。"},
+
+    {"25_3","收集齊三本繪本，請奶奶唸給你聽吧。\n出現白色的書之後，拿到它，也請奶奶唸給你聽吧。"},
 
     
 

@@ -2,7 +2,7 @@
  * Wires the help menu on the bookshelf screen. Cancel hides the menu, and how-to swaps the menu
  * for the instructions panel. The other three buttons each open a fixed web page in the external
  * browser. Every handler plays a sound first: the cancel sound for cancel and the button sound for
- * the rest. The handlers are attached in OnEnable, so they are set up when the menu is shown.
+ * the rest. The handlers are attached once, when the menu is first shown.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -32,7 +32,7 @@ public class HelpMenuAction : MonoBehaviour
     private string twitter_acc = "https://twitter.com/example_account";
     private string inq_url = "https://apps.example/mukashimukashi/";
                        
-    void OnEnable()
+    void Awake()
     {
         //キャンセルボタンが押されたとき
         cancelButton.onClick.AsObservable()

@@ -26,7 +26,7 @@ public class HowToAction : MonoBehaviour
     [SerializeField]
     private GameObject panel3 = null; //説明パネル3
 
-    void OnEnable()
+    void Awake()
     {
         //次へ進むボタンが押されたとき
         nextButton1.onClick.AsObservable()

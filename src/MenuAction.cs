@@ -1,8 +1,8 @@
 /*
  * Runs the in-stage pause menu. On enable it finds the GameOverManager, plays the menu sound and
- * sets the sound button's sprite from the current SoundControl setting. The buttons then close the
- * panel, toggle sound, retry the stage or choose another story through GameOverManager, or open
- * the official web page.
+ * sets the sound button's sprite from the current SoundControl setting. The buttons, wired once on
+ * the first opening, close the panel, toggle sound, retry the stage or choose another story
+ * through GameOverManager, or open the official web page.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,7 +47,10 @@ public class MenuAction : MonoBehaviour
         //サウンド設定画像表示
         if (SoundControl.Instance.isSoundEnabled()) soundButton.GetComponent<Image>().sprite = soundOnImage;
         else soundButton.GetComponent<Image>().sprite = soundOffImage;
+    }
 
+    void Awake()
+    {
         //メニューを閉じるボタンが押されたとき
         closeButton.onClick.AsObservable()
             .Subscribe(_ =>

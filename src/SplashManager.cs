@@ -21,7 +21,7 @@ public class SplashManager : SingletonMonoBehaviour<SplashManager>
             canvasSplash = GameObject.Find("CanvasSplash");
         }
 
-        if (isShowedSplash)
+        if (SplashManager.Instance.isShowedSplash)
         {
             canvasSplash.SetActive(false);
         }
@@ -31,6 +31,7 @@ public class SplashManager : SingletonMonoBehaviour<SplashManager>
         }
 
         DontDestroyOnLoad( this.gameObject );
+        FadeIn();
     }
 
     public void hide()

@@ -15,15 +15,17 @@ public class TitleMenuHintTests
     const string ToStage1 = "call StageManager onTapStage 1";
 
     [Fact]
-    public void SplashFadesInAndOutThenHides()
+    public void SplashFadesInAndOutThenHidesAndStaysHiddenOnAReturnToTheTitle()
     {
-        Run("", "call SplashManager FadeIn", "wait 0.75");
+        Run("", "wait 0.75");
         Assert.InRange(Alpha("SplashPanel"), 0.3f, 0.7f);
         Then("wait 0.7");
         Assert.InRange(Alpha("SplashPanel"), 0.9f, 1f);
         Then("wait 1.6");
         Assert.Equal(0.3f, Alpha("SplashPanel"), 2);
         Assert.False(Shown("CanvasSplash"));
+        Then(ToStage1, "wait 2", "call Stage1Action OnTapSaru", "wait 3", "click btnGameOverOther");
+        Assert.Equal(("title", false), (Host.CurrentScene, Shown("CanvasSplash")));
     }
 
     [Fact]
@@ -85,7 +87,7 @@ public class TitleMenuHintTests
         Assert.True(!Shown("howToPanel") && Obj("panel1").activeSelf && !Obj("panel3").activeSelf);
         var lines = Then("click helpButton3", "click recommendButton", "click twitterButton", "click inquiryButton");
         Assert.Equal(new[] { "[url] https://apps.example", "[url] https://twitter.com/example_account", "[url] https://apps.example/mukashimukashi/" },
-            lines.Where(l => l.StartsWith("[url]")).Distinct());
+            lines.Where(l => l.StartsWith("[url]")));
     }
 
     [Fact]
@@ -104,12 +106,12 @@ public class TitleMenuHintTests
     }
 
     [Fact]
-    public void InStageMenuShowsTheTitleAndItsButtonsCloseToggleSoundRetryAndLeave()
+    public void InStageMenuShowsTheTitleAndItsButtonsCloseToggleSoundRetryAndLeaveOncePerTap()
     {
-        var lines = Run("", ToStage1, "wait 2", "click menuButton");
-        Assert.Equal((Const.ChangeSceneText[0], "ステージ1", "[se] s_menu"), (Text("headerText"), Text("stageText"), lines[^1]));
+        var lines = Run("--scene stage5", "click menuButton", "click closeButton", "click menuButton");
+        Assert.Equal((Const.ChangeSceneText[4], "ステージ5", "[se] s_menu"), (Text("headerText"), Text("stageText"), lines[^1]));
         Then("click infoButton");
-        Assert.Equal("[url] https://apps.example", lines[^1]);
+        Assert.Single(lines, "[url] https://apps.example");
         Then("click soundButton");
         Assert.Equal(("soundOffImage", 1, "[bgm] stop"), (Sprite("soundButton"), Pref("SOUND_CONFIG"), lines[^1]));
         Then("click soundButton");
@@ -121,7 +123,7 @@ public class TitleMenuHintTests
         Then("click btnSound", "click btnInfo", "click btnClose");
         Assert.Equal(("[url] https://apps.example", 0, false), (lines[^1], Pref("SOUND_CONFIG"), Shown("menuPanel")));
         Then("click menuButton", "click retryButton", "wait 0.1");
-        Assert.Equal("[scene] stage1", lines.Last(l => l.StartsWith("[scene]")));
+        Assert.Equal("[scene] stage5", lines.Last(l => l.StartsWith("[scene]")));
         Then("click btnOther", "wait 0.1");
         Assert.Equal("title", Host.CurrentScene);
     }
@@ -147,15 +149,17 @@ public class TitleMenuHintTests
     }
 
     [Theory]
-    [InlineData("Japanese", "ステージ1", "気になったものをタップしてみよう。", "雲ってフワフワしてクッションみたいだね。", "ビニール傘")]
-    [InlineData("English", "Stage1", "Tap any objects that catch your attention.", "Look for the hidden keys!", "Plastic umbrella")]
-    [InlineData("Korean", "스테이지1", "마음에 드는 것을 탭해보자.", "숨겨진 열쇠를 찾아보자!", "비닐우산")]
-    [InlineData("ChineseTraditional", "關卡1", "輕觸看看你覺得好奇的東西吧。", "找找看藏起來的鑰匙吧！", "塑膠傘")]
-    [InlineData("ChineseSimplified", "关卡1", "点击一下在意的地方看看吧。", "找找藏起来的钥匙吧！", "塑料伞")]
-    public void EachLanguageShowsItsOwnTexts(string lang, string stage, string howto, string hint, string item)
+    [InlineData("Japanese", "ステージ1", "気になったものをタップしてみよう。", "雲ってフワフワしてクッションみたいだね。", "①クッション雲", "ビニール傘")]
+    [InlineData("English", "Stage1", "Tap any objects that catch your attention.", "Look for the hidden keys!", "①Place the cushion cloud", "Plastic umbrella")]
+    [InlineData("Korean", "스테이지1", "마음에 드는 것을 탭해보자.", "숨겨진 열쇠를 찾아보자!", "①쿠션 구름", "비닐우산")]
+    [InlineData("ChineseTraditional", "關卡1", "輕觸看看你覺得好奇的東西吧。", "找找看藏起來的鑰匙吧！", "①把雲朵軟墊", "塑膠傘")]
+    [InlineData("ChineseSimplified", "关卡1", "点击一下在意的地方看看吧。", "找找藏起来的钥匙吧！", "①把云朵软垫", "塑料伞")]
+    public void EachLanguageShowsItsOwnTexts(string lang, string stage, string howto, string hint, string answer, string item)
     {
-        Run("--lang " + lang, ToStage1, "wait 2", "click menuButton", "call HintManager showHintMovie 1", "wait 1");
+        Run("--lang " + lang, ToStage1, "wait 2", "click menuButton", "call HintManager showHintMovie 1", "wait 1",
+            "call HintManager showHintMovie 2", "wait 1", "call HintManager showHintMovie 3", "wait 1");
         Assert.Equal((stage, howto, hint), (Text("stageText"), Text("howtoText"), Text("hintTexts0")));
+        Assert.StartsWith(answer, Text("answerText"));
         Then("scene items", "call ItemLibraryManager onTapItem 0");
         Assert.Equal(item, Text("itemName"));
     }
