@@ -44,15 +44,13 @@ namespace Play
             return s;
         }
 
-        static Scene Hide(this Scene s, string names)
-        {
-            foreach (var n in names.Split(' ', StringSplitOptions.RemoveEmptyEntries)) s.Hidden.Add(n);
-            return s;
-        }
+        static Scene Hide(this Scene s, string names) => s.Named(s.Hidden, names);
+        static Scene Fade(this Scene s, string names) => s.Named(s.Faded, names);
 
-        static Scene Fade(this Scene s, string names)
+        /// Adds the space-separated names to one of the scene's sets.
+        static Scene Named(this Scene s, HashSet<string> set, string names)
         {
-            foreach (var n in names.Split(' ', StringSplitOptions.RemoveEmptyEntries)) s.Faded.Add(n);
+            set.UnionWith(names.Split(' ', StringSplitOptions.RemoveEmptyEntries));
             return s;
         }
 
