@@ -103,7 +103,7 @@ namespace Play
 
         static void Drop(string tag, string targetName)
         {
-            var item = Host.AllObjects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag && o.GetComponent<ItemUseCheck>() != null);
+            var item = Host.AllObjects.FirstOrDefault(o => o.activeInHierarchy && (o.tag == tag || o.name == tag) && o.GetComponent<ItemUseCheck>() != null);
             var target = Find(targetName);
             if (item == null) { Host.Print("no item " + tag); return; }
             if (target == null) return;

@@ -30,8 +30,9 @@ namespace Play
                         "c24_onicock2", "c25_onicock3", "c28_oninamake3", "m78-2_dekainabe2", "m79_dekainabe3");
 
             // Ten flowing things, cloned from the prefab (kept off-stage under a hidden holder, as a
-            // prefab asset is), dropped onto the left or right bank; each bank has seven places.
-            var banks = Enumerable.Range(0, 14).Select(i => new Obj((i < 7 ? "listObjLeft" : "listObjRight") + i % 7, null, false, null, typeof(PutObjAction)));
+            // prefab asset is), dropped onto the left or right bank; each bank has seven places, whose
+            // things can be dragged across to the other bank.
+            var banks = Enumerable.Range(0, 14).Select(i => new Obj((i < 7 ? "listObjLeft" : "listObjRight") + i % 7, "flow", false, null, typeof(PutObjAction), typeof(ItemUseCheck)));
             Stage(8, "imgKemuri", banks.Concat(new[] { new Obj("drop_area_left"), new Obj("drop_area_right"), new Obj("prefabs", null, false),
                 new Obj("prefObjFlow", "flow", true, "prefabs", typeof(PutObjAction), typeof(ItemUseCheck)) }).ToArray())
                 .Sizes("listObjLeft=7 listObjRight=7")

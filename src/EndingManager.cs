@@ -158,7 +158,11 @@ public class EndingManager : MonoBehaviour {
     string getAppUrl()
     {
         string url = androidAppUrl;
+#if UNITY_IOS
+        url = iosAppUrl;
+#else
         url = androidAppUrl;
+#endif
         return url;
     }
 

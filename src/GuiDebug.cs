@@ -20,6 +20,7 @@ public class GuiDebug : MonoBehaviour {
 	public void onPushDebug(){
 		if (!debugPanel.activeSelf) {
 			debugPanel.SetActive(true);
+			debugText.text = "";
 			for( int i = 0; i < msgList.Count;++i){
 				debugText.text += msgList [i];
 			}

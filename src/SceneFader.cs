@@ -40,7 +40,7 @@ public class SceneFader : SingletonMonoBehaviour<SceneFader>
     public void FadeOutWithText(GameObject objText, string scene, float time = 1)
     {
         fadetarget.SetActive(true);
-        LeanTween.value(0f, 1f, 2f).setOnUpdate((float val) =>
+        LeanTween.value(0f, 1f, time).setOnUpdate((float val) =>
         {
             fadetarget.GetComponent<Image>().color = new Color(0.0f, 0.0f, 0.0f, val);
         }

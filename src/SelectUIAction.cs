@@ -29,7 +29,7 @@ public class SelectUIAction : MonoBehaviour
         return helpMenu.activeSelf;
     }
 
-    void OnEnable()
+    void Awake()
     {
         //ヘルプボタンが押されたとき
         helpButton.onClick.AsObservable()

@@ -52,12 +52,13 @@ public class SoundControl : MonoBehaviour
 		private float calcAttenuateRate()
 		{
 			float n = maxSENum;
-			return NewtonMethod.run(
+			// A rate in [0, 1]: where the first voice alone is 1 or louder, the voices after it are silent.
+			return Mathf.Clamp01( NewtonMethod.run(
 					p => ( 1.0f - Mathf.Pow( p, n ) ) / ( 1.0f - p ) - 1.0f / initVolume,
 					p => { var b = 1.0f - p; var dn = -n * Mathf.Pow( p, n - 1 ) / b; var dd = ( 1.0f - Mathf.Pow( p, n ) ) / b / b; return dn + dd; },
 					0.9f,
 					100
-				);
+				) );
 		} 
 	}
 
@@ -382,7 +383,7 @@ public class SoundControl : MonoBehaviour
 			return true;
 		}
 
-		return true;
+		return false;
 	}
 
 	public bool isPlaying()

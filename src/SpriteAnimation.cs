@@ -98,6 +98,7 @@ public class SpriteAnimation : MonoBehaviour
 				if( isLoop )
 				{
 					currentClip = 0;
+					yield return new WaitForSeconds( intervals[currentClip] );
 				}
 
 				// ループ設定でない場合は、アニメーションを終了

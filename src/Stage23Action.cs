@@ -261,13 +261,12 @@ public class Stage23Action : MonoBehaviour
                         itemManager.OnTappedItem("item/kami");
                         itemManager.getItemPopup("m177_kami_pop");
                         obj_cutarea.SetActive(true);
+                        gameOverMask.Hide();
                     });
                 });
             });
         });
         itemManager.deleteItem("item/hasami");
-
-        gameOverMask.Hide();
     }
 
     private void setWait(float time)

@@ -311,7 +311,6 @@ public class Stage24Action : MonoBehaviour {
             obj_ijiwaru_prison.SetActive (true);
             cond_useIjiwaru = true;
             StartCoroutine (doPoti ());
-            gameOverMask.Hide ();
         }
     }
 

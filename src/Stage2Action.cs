@@ -228,8 +228,8 @@ public class Stage2Action : MonoBehaviour {
 				obj_irori.GetComponent<Image>().sprite = _imageData.GetObjectSprite("m26_irorifire1");
 				obj_oke_water.SetActive (false);
 				cond_IroriOffFire = true;
+				gameOverMask.Hide();
 			});
-			gameOverMask.Hide();
 		}
 	}
 

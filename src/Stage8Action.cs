@@ -313,6 +313,7 @@ public class Stage8Action : MonoBehaviour
 
         for (int i = 0; i < listObjLeft.Count; i++)
         {
+            if (!listObjLeft[i].activeSelf) continue;
             if (listObjLeft[i].GetComponent<PutObjAction>().ObjType == PutObjAction.Type.Keito)
             {
                 return false;
@@ -408,6 +409,7 @@ public class Stage8Action : MonoBehaviour
         });
         CoroutineUtils.CallWaitForSeconds(1.5f, () =>
         {
+            gameOverMask.Hide();
             clearEffect.SetActive(true);
         });
         CoroutineUtils.CallWaitForSeconds(1.5f, () =>
@@ -466,6 +468,7 @@ public class Stage8Action : MonoBehaviour
                 break;
             }
         }
+        gameOverMask.Hide();
         if (!isRemove)
         {
             targetObj.SetActive(false);
@@ -482,7 +485,6 @@ public class Stage8Action : MonoBehaviour
                 }
             }
         }
-        gameOverMask.Hide();
 
     }
 
@@ -507,6 +509,7 @@ public class Stage8Action : MonoBehaviour
                 break;
             }
         }
+        gameOverMask.Hide();
         if (!isReMove)
         {
             targetObj.SetActive(false);
@@ -524,7 +527,6 @@ public class Stage8Action : MonoBehaviour
                 }
             }
         }
-        gameOverMask.Hide();
     }
 
     public void ItemUseAction(string self, string target, string tag, string targetTag, GameObject targetObj)

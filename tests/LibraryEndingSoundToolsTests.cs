@@ -208,8 +208,10 @@ public class LibraryEndingSoundToolsTests
     public void ALoopingFrameAnimationStartsOverAndIsNotDestroyed()
     {
         ReachStage4Animation(true);
-        Then("wait 0.6");
-        Assert.Equal("clip1", SpriteOf("animTargetImage"));
+        Then("wait 0.4");
+        Assert.Equal("clip2", SpriteOf("animTargetImage"));
+        Then("wait 0.2");
+        Assert.Equal("clip0", SpriteOf("animTargetImage"));
         Assert.NotNull(GameObject.Find("anim1"));
     }
 }

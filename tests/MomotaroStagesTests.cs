@@ -15,7 +15,7 @@ public class MomotaroStagesTests
 
     /// Stage 8: each flowing thing, as it comes, onto the left (L) or right (R) bank.
     static string[] Flow(string sides) =>
-        sides.SelectMany(s => new[] { "drop flow drop_area_" + (s == 'L' ? "left" : "right"), "wait 4" }).Prepend("wait 0.1").ToArray();
+        sides.SelectMany(s => new[] { "drop prefObjFlow(Clone) drop_area_" + (s == 'L' ? "left" : "right"), "wait 4" }).Prepend("wait 0.1").ToArray();
 
     [Fact]
     public void Stage2FireOutThenTheDriedClothesDressTheGrandmother() => Clears(2,
@@ -67,6 +67,10 @@ public class MomotaroStagesTests
 
     [Fact]
     public void Stage8CompanionsAndTreasureLeftTheRestRight() => Clears(8, Flow("RRRLLLRLRL"));
+
+    [Fact] // the bearded one, put on the left, dragged across before the last thing comes
+    public void Stage8AThingDraggedOffTheLeftBankNoLongerCounts() =>
+        Clears(8, Flow("RRRLLLLL").Append("drop listObjLeft3 drop_area_right").Concat(Flow("RR")).ToArray());
 
     [Theory]
     [InlineData(2, "call Stage2Action OnTapIrori")]

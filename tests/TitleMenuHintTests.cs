@@ -88,6 +88,8 @@ public class TitleMenuHintTests
         var lines = Then("click helpButton3", "click recommendButton", "click twitterButton", "click inquiryButton");
         Assert.Equal(new[] { "[url] https://apps.example", "[url] https://twitter.com/example_account", "[url] https://apps.example/mukashimukashi/" },
             lines.Where(l => l.StartsWith("[url]")));
+        int before = Then("click helpButton3", "click howtoButton").Count;
+        Assert.Equal(new[] { "[se] s_button" }, Then("click nextButton1").Skip(before));
     }
 
     [Fact]
