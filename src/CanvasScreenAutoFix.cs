@@ -7,11 +7,11 @@ public class CanvasScreenAutoFix : MonoBehaviour {
     {
         if ((1.0f * Screen.width / Screen.height) < 0.5625f)
         {
-            GetComponent<UnityEngine.UI.CanvasScaler>().matchWidthOrHeight = (float)0;
+            GetComponent<UnityEngine.UI.CanvasScaler>().matchWidthOrHeight = 0f;
         }
         else
         {
-            GetComponent<UnityEngine.UI.CanvasScaler>().matchWidthOrHeight = (float)1;
+            GetComponent<UnityEngine.UI.CanvasScaler>().matchWidthOrHeight = 1f;
         }
 	}
 }

@@ -179,8 +179,6 @@ public class EndingManager : MonoBehaviour {
         StartCoroutine(totitle());
     }
 
-    private static Action hf;
-
     private IEnumerator totitle()
     {
         yield return new WaitForSeconds(0.2f);

@@ -106,7 +106,6 @@ public class HintManager : MonoBehaviour
 
     public void RefresHint(bool autoShowAnswer = false)
     {
-        int index = 0;
         if (!isShowedAnswer(StageManager.Instance.StageNumber)) {        //ヒント見せる
             
             //hintPanel背景をヒント用に
@@ -120,7 +119,6 @@ public class HintManager : MonoBehaviour
                     hintTexts[hintNo].gameObject.SetActive(true);
                     btnHints[hintNo].GetComponent<Image>().sprite = HintOnImage;
                     hintTexts[hintNo].text = getHintMsg(StageManager.Instance.StageNumber, hintNo + 1);
-                    index++;
                 }
                 else
                 {

@@ -17,8 +17,7 @@ public class ItemCollectRate : MonoBehaviour {
 	}
 
 	void OnEnable () {
-		float ratio = 0f;
-		ratio = ((float)itemManager.getItemCount() / 32f) * 100f;
+		float ratio = (itemManager.getItemCount() / 32f) * 100f;
 		int iRatio = (int)ratio;
 		if (iRatio > 100) {
 			iRatio = 100;

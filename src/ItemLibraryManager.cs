@@ -48,46 +48,46 @@ public class ItemLibraryManager : MonoBehaviour {
 
 		SoundControl.Instance.playSE ("s_get",false);
 		//表示するキャラクター画像をアイテムIDから算出して取り込み
-		if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isChineseTW()) {
+		if (LocalizeUtil.Instance.isChineseTW()) {
 			string fileName = ConstZh_TW.ItemDicToName [itemID + 1];
 			itemPopupImage.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Item/" + fileName);
 			itemName.text = ConstZh_TW.ItemName [itemID];
-			itemName.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTitleFont ();
+			itemName.font = LocalizeUtil.Instance.getItemTitleFont ();
 			itemDetail.text = ConstZh_TW.ItemDetail [itemID];
-			itemDetail.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTextFont ();
-			itemDetail.fontSize = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemDetailFontSize ();
-		} else if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isChineseCH()) {
+			itemDetail.font = LocalizeUtil.Instance.getItemTextFont ();
+			itemDetail.fontSize = LocalizeUtil.Instance.getItemDetailFontSize ();
+		} else if (LocalizeUtil.Instance.isChineseCH()) {
 			string fileName = ConstZh_CN.ItemDicToName [itemID + 1];
 			itemPopupImage.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Item/" + fileName);
 			itemName.text = ConstZh_CN.ItemName [itemID];
-			itemName.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTitleFont ();
+			itemName.font = LocalizeUtil.Instance.getItemTitleFont ();
 			itemDetail.text = ConstZh_CN.ItemDetail [itemID];
-			itemDetail.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTextFont ();
-			itemDetail.fontSize = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemDetailFontSize ();
-		} else if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isKorea()) {
+			itemDetail.font = LocalizeUtil.Instance.getItemTextFont ();
+			itemDetail.fontSize = LocalizeUtil.Instance.getItemDetailFontSize ();
+		} else if (LocalizeUtil.Instance.isKorea()) {
 			string fileName = ConstKo.ItemDicToName [itemID + 1];
 			itemPopupImage.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Item/" + fileName);
 			itemName.text = ConstKo.ItemName [itemID];
-			itemName.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTitleFont ();
+			itemName.font = LocalizeUtil.Instance.getItemTitleFont ();
 			itemDetail.text = ConstKo.ItemDetail [itemID];
-			itemDetail.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTextFont ();
-			itemDetail.fontSize = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemDetailFontSize ();
-		} else if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isEnglish()) {
+			itemDetail.font = LocalizeUtil.Instance.getItemTextFont ();
+			itemDetail.fontSize = LocalizeUtil.Instance.getItemDetailFontSize ();
+		} else if (LocalizeUtil.Instance.isEnglish()) {
 			string fileName = ConstEn.ItemDicToName [itemID + 1];
 			itemPopupImage.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Item/" + fileName);
 			itemName.text = ConstEn.ItemName [itemID];
-			itemName.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTitleFont ();
+			itemName.font = LocalizeUtil.Instance.getItemTitleFont ();
 			itemDetail.text = ConstEn.ItemDetail [itemID];
-			itemDetail.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTextFont ();
-			itemDetail.fontSize = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemDetailFontSize ();
+			itemDetail.font = LocalizeUtil.Instance.getItemTextFont ();
+			itemDetail.fontSize = LocalizeUtil.Instance.getItemDetailFontSize ();
 		} else{
 			string fileName = Const.ItemDicToName [itemID + 1];
 			itemPopupImage.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Item/" + fileName);
 			itemName.text = Const.ItemName [itemID];
-			itemName.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTitleFont ();
+			itemName.font = LocalizeUtil.Instance.getItemTitleFont ();
 			itemDetail.text = Const.ItemDetail [itemID];
-			itemDetail.font = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemTextFont ();
-			itemDetail.fontSize = SingletonMonoBehaviour<LocalizeUtil>.Instance.getItemDetailFontSize ();
+			itemDetail.font = LocalizeUtil.Instance.getItemTextFont ();
+			itemDetail.fontSize = LocalizeUtil.Instance.getItemDetailFontSize ();
 		}
 		itemPopPanel.SetActive (true);
 	}
@@ -114,15 +114,15 @@ public class ItemLibraryManager : MonoBehaviour {
 	public bool checkItemOwnStatus( int itemID ){
 		string fileName = Const.ItemDicToName [itemID + 1];
 		//中国v1対応
-		if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isChineseTW()) {
+		if (LocalizeUtil.Instance.isChineseTW()) {
 			fileName = ConstZh_TW.ItemDicToName [itemID + 1];
-		} else if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isChineseCH()) {
+		} else if (LocalizeUtil.Instance.isChineseCH()) {
 			fileName = ConstZh_CN.ItemDicToName [itemID + 1];
 		}//中国v2対応
-		else if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isKorea()) {
+		else if (LocalizeUtil.Instance.isKorea()) {
 			fileName = ConstKo.ItemDicToName [itemID + 1];
 		}//各言語対応
-		else if (SingletonMonoBehaviour<LocalizeUtil>.Instance.isEnglish()) {
+		else if (LocalizeUtil.Instance.isEnglish()) {
 			fileName = ConstEn.ItemDicToName [itemID + 1];
 		}
 		int status = PlayerPrefs.GetInt ("ITEM_OWN_"+fileName, 0);

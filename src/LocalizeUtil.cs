@@ -66,12 +66,12 @@ public class LocalizeUtil : SingletonMonoBehaviour<LocalizeUtil>
 
     public void Awake()
     {
-        if (this != SingletonMonoBehaviour<LocalizeUtil>.Instance)
+        if (this != Instance)
         {
             return;
         }
 
-        DontDestroyOnLoad(base.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     public SystemLanguage getSystemLang()

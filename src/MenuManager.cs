@@ -56,7 +56,7 @@ public class MenuManager : MonoBehaviour {
 		}
 
 		public void onTapOther(){
-				SingletonMonoBehaviour<StageManager>.Instance.isSelected = false;
+				StageManager.Instance.isSelected = false;
 				GameObject.Find("Manager").GetComponent<GameOverManager>().OnTapOtherStageFromMenu();
 		}
 

@@ -9,7 +9,7 @@ public class SceneFader : SingletonMonoBehaviour<SceneFader>
     private GameObject fadetarget;
     void Awake()
     {
-        if (this != SingletonMonoBehaviour<SceneFader>.Instance)
+        if (this != Instance)
         {
             Destroy(this);
             return;

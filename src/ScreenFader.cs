@@ -46,7 +46,7 @@ public class ScreenFader: SingletonMonoBehaviour<ScreenFader>
 
 		public void StartFade(int stage)
 		{
-				if (stage == 25){
+				if (stage == Const.STAGE_SP){
 						SingletonMonoBehaviour<ADManager>.Instance.hideBannderAdFooter();
 				}
 				StartCoroutine(FadeIn(stage));
@@ -59,13 +59,13 @@ public class ScreenFader: SingletonMonoBehaviour<ScreenFader>
 				BgmManager.Instance.StopImmediately();
 
 				// 背景切り替え
-				if(SingletonMonoBehaviour<StageManager>.Instance.getStageType() == StageManager.StageType.Momo){
+				if(StageManager.Instance.getStageType() == StageManager.StageType.Momo){
 						imageFadeTarget.GetComponent<Image>().sprite = sprite0;
 						SoundControl.Instance.playSE("BGM_stage_change",false);
-				}else if(SingletonMonoBehaviour<StageManager>.Instance.getStageType() == StageManager.StageType.Turu){
+				}else if(StageManager.Instance.getStageType() == StageManager.StageType.Turu){
 						imageFadeTarget.GetComponent<Image>().sprite = sprite1;
 						SoundControl.Instance.playSE("BGM_stage_change",false);
-				}else if(SingletonMonoBehaviour<StageManager>.Instance.getStageType() == StageManager.StageType.Hana){
+				}else if(StageManager.Instance.getStageType() == StageManager.StageType.Hana){
 						imageFadeTarget.GetComponent<Image>().sprite = sprite2;
 						SoundControl.Instance.playSE("BGM_stage_change",false);
 				}else{
@@ -88,7 +88,7 @@ public class ScreenFader: SingletonMonoBehaviour<ScreenFader>
 						yield return new WaitForSeconds(5.0f);
 				}
 
-				if (stage == 25){
+				if (stage == Const.STAGE_SP){
 						SingletonMonoBehaviour<ADManager>.Instance.hideBannderAdFooter();
 				}
 				SceneManager.LoadScene("stage"+stage);

@@ -26,7 +26,7 @@ public class SelectStageSwipe : MonoBehaviour
 	public void OnFingerSwipe(LeanFinger finger)
 	{
 		//チュートリアル及び使い方パネル表示中は動作させない
-		if (SingletonMonoBehaviour<StageManager>.Instance.isSelected) {
+		if (StageManager.Instance.isSelected) {
 			return;
 		}
 		//使い方ボタンを押した時の挙動を実装

@@ -299,7 +299,7 @@ public class SoundControl : MonoBehaviour
 	public void enableSoundConfig()
 	{
 		PlayerPrefs.SetInt( "SOUND_CONFIG", 0 );
-		if ((int)StageManager.Instance.getStageType() == 0)
+		if (StageManager.Instance.getStageType() == StageManager.StageType.Momo)
 		{
 			BgmManager.Instance.Play( "BGM_momotarou", true );
 		}

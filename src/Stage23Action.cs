@@ -63,7 +63,7 @@ public class Stage23Action : MonoBehaviour
             BgmManager.Instance.DebugMode = false;
         }
 
-        if (SingletonMonoBehaviour<StageManager>.Instance == null)
+        if (StageManager.Instance == null)
         {
             GameObject go = new GameObject("StageManager");
             go.AddComponent<StageManager>();

@@ -245,9 +245,9 @@ public class Stage4Action : MonoBehaviour {
 		obj_momo.SetActive (false);
 		obj_manaita.SetActive (false);
 
-		anim1.GetComponent<SpriteAnimation>().onFinished += new SpriteAnimation.OnFinished(()=>{
+		anim1.GetComponent<SpriteAnimation>().onFinished += ()=>{
 			StartCoroutine(doMomotaro());
-		});
+		};
 
 		anim1.SetActive (true);
 		StartCoroutine(anim1.GetComponent<SpriteAnimation>().StartAnimation());

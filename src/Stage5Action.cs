@@ -144,7 +144,7 @@ public class Stage5Action : MonoBehaviour
     {
         SoundControl.Instance.playSE("s_open");
         CondUtil.ToggleStatus(ref cond_IsOpenTuduraDown);
-        obj_tudura_down.GetComponent<Image>().sprite = CondUtil.GetImage(cond_IsOpenTuduraDown, _imageData.GetObjectSprite("m18_tudura2"), _imageData.GetObjectSprite("m17_tudura1")); ;
+        obj_tudura_down.GetComponent<Image>().sprite = CondUtil.GetImage(cond_IsOpenTuduraDown, _imageData.GetObjectSprite("m18_tudura2"), _imageData.GetObjectSprite("m17_tudura1"));
     }
 
     // すり棒タップ
@@ -173,7 +173,7 @@ public class Stage5Action : MonoBehaviour
         gameOverMask.Show();
         SoundControl.Instance.playSE("s_fire");
         CoroutineUtils.CallWaitForSeconds(1, () => {
-            gameOverManager.doGameOver(3); ;
+            gameOverManager.doGameOver(3);
         });
     }
     
@@ -183,7 +183,7 @@ public class Stage5Action : MonoBehaviour
         gameOverMask.Show();
         SoundControl.Instance.playSE("s_fire");
         CoroutineUtils.CallWaitForSeconds(1, () => {
-            gameOverManager.doGameOver(9); ;
+            gameOverManager.doGameOver(9);
         });
     }
     

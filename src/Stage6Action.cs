@@ -140,7 +140,7 @@ public class Stage6Action : MonoBehaviour
         obj_saruL.SetActive(false);
         obj_saruL_after.SetActive(true);
         CoroutineUtils.CallWaitForSeconds(1, () => {
-            gameOverManager.doGameOver(2);;
+            gameOverManager.doGameOver(2);
         });
     }
 
@@ -154,7 +154,7 @@ public class Stage6Action : MonoBehaviour
             obj_inu.GetComponent<Image>().sprite = _imageData.GetObjectSprite("m70_inu3");
             
             CoroutineUtils.CallWaitForSeconds(1, () => {
-                gameOverManager.doGameOver(10);;
+                gameOverManager.doGameOver(10);
             });
 
         }else
@@ -229,7 +229,7 @@ public class Stage6Action : MonoBehaviour
         LeanTween.moveLocalX(obj_hebi, target_hebi.transform.localPosition.x, 1.0f)
                 .setOnComplete(() =>{
                     CoroutineUtils.CallWaitForSeconds(1, () => {
-                        gameOverManager.doGameOver(28);;
+                        gameOverManager.doGameOver(28);
                     });
                                 
                 });

@@ -131,7 +131,7 @@ public class Stage7Action : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Manager"); 
 		if (managerObj != null) {
 			var actionManager = managerObj.GetComponent<ActionManager>();
-			actionManager.AddAction(new ActionManager.ItemDropAction(ItemUseAction));
+			actionManager.AddAction(ItemUseAction);
 		}
 		
 		// First fires on the first Update where checkSleep is true and then completes, so

@@ -42,8 +42,6 @@ public class Stage8Action : MonoBehaviour
 
     public void Awake()
     {
-        listItemType = new List<int>();
-        listItemType.Clear();
         listItemType = new List<int>()
         {
             0,
@@ -112,8 +110,6 @@ public class Stage8Action : MonoBehaviour
 
     private void OnEnable()
     {
-        listItemType = new List<int>();
-        listItemType.Clear();
         listItemType = new List<int>()
         {
             0,
@@ -457,12 +453,10 @@ public class Stage8Action : MonoBehaviour
         {
             if (!listObjLeft[i].activeSelf)
             {
-                GameObject go = listObjLeft[i].gameObject;
-                var action = go.GetComponent<PutObjAction>();
+                var action = listObjLeft[i].GetComponent<PutObjAction>();
                 action.SetType(targetScript.ObjType);
                 action.ObjDirection = PutObjAction.Direction.LEFT;
                 setGroundObjImage(listObjLeft[i], (int)action.ObjType);
-                listObjLeft[i] = go;
                 listObjLeft[i].SetActive(true);
                 removeFromRight(action.ObjType);
                 break;
@@ -497,12 +491,10 @@ public class Stage8Action : MonoBehaviour
         {
             if (!listObjRight[i].activeSelf)
             {
-                GameObject go = listObjRight[i].gameObject;
-                var action = go.GetComponent<PutObjAction>();
+                var action = listObjRight[i].GetComponent<PutObjAction>();
                 action.SetType(targetScript.ObjType);
                 action.ObjDirection = PutObjAction.Direction.RIGHT;
                 setGroundObjImage(listObjRight[i], (int)action.ObjType);
-                listObjRight[i] = go;
                 listObjRight[i].SetActive(true);
 
                 removeFromLeft(action.ObjType);

@@ -2,7 +2,6 @@ using UnityEngine;
 using Firebase.Analytics;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using UnityEngine.SceneManagement;
 
 public class StageManager : SingletonMonoBehaviour<StageManager>
@@ -111,7 +110,7 @@ public class StageManager : SingletonMonoBehaviour<StageManager>
             SoundControl.Instance.playSE("s_dodon", false);
             selectStage(stage);
             //stage ≠ 0としてsceneの遷移。
-            SingletonMonoBehaviour<ScreenFader>.Instance.StartFade(StageNumber);
+            ScreenFader.Instance.StartFade(StageNumber);
         }
     }
 
@@ -120,9 +119,9 @@ public class StageManager : SingletonMonoBehaviour<StageManager>
         if(!isSelected && isCleared(24)){
             SingletonMonoBehaviour<ADManager>.Instance.hideBannerADs();
             isSelected = true;
-            StageNumber = 25;
+            StageNumber = Const.STAGE_SP;
             BgmManager.Instance.StopImmediately();
-            SingletonMonoBehaviour<ScreenFader>.Instance.StartFade(25);
+            ScreenFader.Instance.StartFade(Const.STAGE_SP);
         }
     }
 
