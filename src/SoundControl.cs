@@ -268,20 +268,20 @@ public class SoundControl : MonoBehaviour
 	{
 		foreach( AudioClipInfo audioClipInfo in audioClips.Values )
 		{
-			List<SEInfo> removedSEIndexList = new List<SEInfo>();
+			List<SEInfo> stillPlayingList = new List<SEInfo>();
 			foreach (var playingSe in audioClipInfo.playingList)
 			{
 				playingSe.curTime = playingSe.curTime - Time.deltaTime;
 				if (playingSe.curTime > 0)
 				{
-					removedSEIndexList.Add( playingSe );
+					stillPlayingList.Add( playingSe );
 				}
 				else
 				{
 					audioClipInfo.stockList.Add( playingSe.index, playingSe );
 				}
 			}
-			audioClipInfo.playingList = removedSEIndexList;
+			audioClipInfo.playingList = stillPlayingList;
 		}
 
 		return;

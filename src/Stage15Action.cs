@@ -10,7 +10,7 @@ public class Stage15Action : MonoBehaviour
     [SerializeField] private GameObject clearEffect;
 		[SerializeField] private ImageData _imageData;
 
-    bool cond_IsOpenTudura, cond_IsOpenTudura2, cond_IsSplashed, cond_hashRousoku;
+    bool cond_IsOpenTudura, cond_IsOpenTudura2, cond_IsSplashed, cond_hasRousoku;
     bool has_hisyaku;
     private MaskedWindow gameOverMask;
     [SerializeField] private ItemManager itemManager;
@@ -113,7 +113,7 @@ public class Stage15Action : MonoBehaviour
         gameOverMask.Show();
         SoundControl.Instance.playSE("s_get");
         obj_rousoku.SetActive(false);
-        cond_hashRousoku = true;
+        cond_hasRousoku = true;
         itemManager.OnTappedItem("item/rousoku1");
         itemManager.getItemPopup("m136_rousoku1_pop");
     }
@@ -130,7 +130,7 @@ public class Stage15Action : MonoBehaviour
 
     public void OnTapSyouji()
     {
-        if (cond_IsSplashed && !cond_hashRousoku)
+        if (cond_IsSplashed && !cond_hasRousoku)
         {
             gameOverMask.Show();
             SoundControl.Instance.playSE("s_syouji");

@@ -39,8 +39,8 @@ public class Stage17Action : MonoBehaviour
 			BgmManager.Instance.DebugMode = false;
 		}
 		if (StageManager.Instance == null) {
-			GameObject bgmManager = new GameObject ("StageManager");
-			bgmManager.AddComponent<StageManager> ();
+			GameObject stageManagerObj = new GameObject ("StageManager");
+			stageManagerObj.AddComponent<StageManager> ();
 		}
 
 		//ゲーム中のアクションを呼ぶ

@@ -59,8 +59,8 @@ public class Stage18Action : MonoBehaviour
 			BgmManager.Instance.DebugMode = false;
 		}
 		if (StageManager.Instance == null) {
-			GameObject bgmManager = new GameObject ("StageManager");
-			bgmManager.AddComponent<StageManager> ();
+			GameObject stageManagerObj = new GameObject ("StageManager");
+			stageManagerObj.AddComponent<StageManager> ();
 		}
 
 		//ゲーム中のアクションを呼ぶ

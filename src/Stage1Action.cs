@@ -106,8 +106,8 @@ public class Stage1Action : MonoBehaviour
     // Stageマネージャー生成
     if (StageManager.Instance == null)
     {
-      GameObject reviewManager = new GameObject("StageManager");
-      reviewManager.AddComponent<StageManager>();
+      GameObject stageManagerObj = new GameObject("StageManager");
+      stageManagerObj.AddComponent<StageManager>();
     }
 
     var manager = GameObject.FindGameObjectWithTag("Manager");

@@ -75,16 +75,16 @@ public class Stage24Action : MonoBehaviour {
             obj.AddComponent<BgmManager> ();
             BgmManager.Instance.DebugMode = false;
         }
-        if (SingletonMonoBehaviour<StageManager>.Instance == null) {
-            GameObject obj2 = new GameObject ("StageManager");
-            obj2.AddComponent<StageManager> ();
+        if (StageManager.Instance == null) {
+            GameObject stageManagerObj = new GameObject ("StageManager");
+            stageManagerObj.AddComponent<StageManager> ();
         }
-        GameObject gameObject = GameObject.FindGameObjectWithTag ("Manager");
+        GameObject manager = GameObject.FindGameObjectWithTag ("Manager");
         if (clearManager == null) {
-            clearManager = gameObject.GetComponent<ClearManager> ();
+            clearManager = manager.GetComponent<ClearManager> ();
         }
         if (gameOverManager == null) {
-            gameOverManager = gameObject.GetComponent<GameOverManager> ();
+            gameOverManager = manager.GetComponent<GameOverManager> ();
         }
         if (gameOverMask == null) {
             gameOverMask = GameObject.FindGameObjectWithTag ("MaskWindow").GetComponent<MaskedWindow> ();
@@ -100,9 +100,9 @@ public class Stage24Action : MonoBehaviour {
 
     private void OnEnable () {
         BgmManager.Instance.Play ("BGM_hanasaka", true);
-        GameObject gameObject = GameObject.FindGameObjectWithTag ("Manager");
-        if (gameObject != null) {
-            gameObject.GetComponent<ActionManager> ().AddAction (ItemUseAction);
+        GameObject manager = GameObject.FindGameObjectWithTag ("Manager");
+        if (manager != null) {
+            manager.GetComponent<ActionManager> ().AddAction (ItemUseAction);
         }
     }
 

@@ -79,19 +79,19 @@ public class Stage4Action : MonoBehaviour {
 			BgmManager.Instance.DebugMode = false; // BGMでログを吐かないようにする
 		}
 
-		if(SingletonMonoBehaviour<StageManager>.Instance == null) {
+		if(StageManager.Instance == null) {
 			GameObject stageManagerObj = new GameObject("StageManager");
 			var stageManager = stageManagerObj.AddComponent<StageManager>();
 		}
 
-		var target = GameObject.FindGameObjectWithTag("Manager");
+		var manager = GameObject.FindGameObjectWithTag("Manager");
 
 		if(clearManager == null) {
-			clearManager = target.GetComponent<ClearManager>();
+			clearManager = manager.GetComponent<ClearManager>();
 		}
 
 		if(gameOverManager == null) {
-			gameOverManager = target.GetComponent<GameOverManager>();
+			gameOverManager = manager.GetComponent<GameOverManager>();
 		}
 
 		if(gameOverMask == null) {

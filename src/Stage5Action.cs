@@ -69,8 +69,8 @@ public class Stage5Action : MonoBehaviour
         }
         if (StageManager.Instance == null)
         {
-            GameObject StageManager = new GameObject("StageManager");
-            StageManager.AddComponent<StageManager>();
+            GameObject stageManagerObj = new GameObject("StageManager");
+            stageManagerObj.AddComponent<StageManager>();
         }
 
 

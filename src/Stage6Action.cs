@@ -79,8 +79,8 @@ public class Stage6Action : MonoBehaviour
         }
         if (StageManager.Instance == null)
         {
-            GameObject StageManager = new GameObject("StageManager");
-            StageManager.AddComponent<StageManager>();
+            GameObject stageManagerObj = new GameObject("StageManager");
+            stageManagerObj.AddComponent<StageManager>();
         }
 
         GameObject manager = GameObject.FindGameObjectWithTag("Manager");

@@ -76,19 +76,19 @@ public class Stage8Action : MonoBehaviour
         }
 
         //state
-        if (SingletonMonoBehaviour<StageManager>.Instance == null)
+        if (StageManager.Instance == null)
         {
             GameObject stageManagerSrc = new GameObject("StageManager");
             stageManagerSrc.AddComponent<StageManager>();
         }
-        var ClearManagerR = GameObject.FindGameObjectWithTag("Manager");
+        var managerObj = GameObject.FindGameObjectWithTag("Manager");
         if (clearManager == null)
         {
-            clearManager = ClearManagerR.GetComponent<ClearManager>();
+            clearManager = managerObj.GetComponent<ClearManager>();
         }
         if (gameOverManager == null)
         {
-            gameOverManager = ClearManagerR.GetComponent<GameOverManager>();
+            gameOverManager = managerObj.GetComponent<GameOverManager>();
         }
 
         if (gameOverMask == null)
