@@ -182,7 +182,7 @@ public class SEConst {
     public const string s_cl_hikari = "s_cl_hikari";
     /// <summary>
     /// Maps the numbers 1 to 48 to the s_go_ effects, again with repeats: 13 gives s_go_j, while
-    /// 21, 22 and 41 to 44 all give s_go_n. As with CL_SE_NameDic, its values are const strings
+    /// 21, 22, 32, 33 and 41 to 44 all give s_go_n. As with CL_SE_NameDic, its values are const strings
     /// declared just below, and a missing key throws on indexing. The table is public, static and
     /// mutable, so an entry added or changed anywhere is seen by every caller for the rest of the
     /// run.

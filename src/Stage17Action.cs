@@ -6,11 +6,11 @@ public class Stage17Action : MonoBehaviour
 {
 	#region
 	[SerializeField] private GameObject obj_tudura;				//フタ
-	[SerializeField] private GameObject obj_hisyaku;			//秘策カプセル
-	[SerializeField] private GameObject obj_hisyaku2;			//秘策（ガベージ）
+	[SerializeField] private GameObject obj_hisyaku;			//柄杓
+	[SerializeField] private GameObject obj_hisyaku2;			//水の入った柄杓
 
-	[SerializeField] private GameObject obj_hebi0;				//ヘビそっちいって0
-	[SerializeField] private GameObject target_hebi0;			//ヘビそっちいって0
+	[SerializeField] private GameObject obj_hebi0;				//ヘビ0
+	[SerializeField] private GameObject target_hebi0;			//ヘビ0
 
 	[SerializeField] private GameObject obj_hebi;				//ヘビ
 	[SerializeField] private GameObject target_hebi;			//ヘビ
@@ -194,7 +194,7 @@ public class Stage17Action : MonoBehaviour
 		clearEffect.SetActive (true);
 	}
 
-	//秘策カプセルをガベージにぶつける処理
+	//柄杓を水瓶に使う処理
 	void useHisyaku1()
 	{
 		gameOverMask.Show ();
@@ -203,7 +203,7 @@ public class Stage17Action : MonoBehaviour
 		itemManager.OnTappedItem ("item/hisyaku2");
 		itemManager.getItemPopup ("m59_hisyaku2_pop");
 	}
-	//秘策ガベージをポチにぶつける処理
+	//水の入った柄杓をポチに使う処理
 	void useHisyaku2()
 	{
 		if (!cond_IsPotiCleaned) {

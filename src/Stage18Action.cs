@@ -9,20 +9,20 @@ public class Stage18Action : MonoBehaviour
 	#region
 	[SerializeField] private GameObject obj_tuduraUp;				//フタ（上）
 	[SerializeField] private GameObject obj_tuduraDown;				//フタ（下）
-	[SerializeField] private GameObject obj_kemuri;					//ガベージ鉢から出てくる煙
-	[SerializeField] private GameObject obj_ooban;					//大判カード
+	[SerializeField] private GameObject obj_kemuri;					//フタ（下）から出てくる煙
+	[SerializeField] private GameObject obj_ooban;					//大判
 	[SerializeField] private GameObject obj_kuwa;					//クワ
 
 
-	[SerializeField] private GameObject obj_ijiwaru;				//ヘビ
-	[SerializeField] private GameObject target_ijiwaru;				//ヘビのタージゲット
+	[SerializeField] private GameObject obj_ijiwaru;				//いじわる爺さん
+	[SerializeField] private GameObject target_ijiwaru;				//いじわる爺さんのターゲット
 
 	[SerializeField] private GameObject obj_kame;					//カメ像
-	[SerializeField] private GameObject obj_daikonL;				//大根_足シﾏｽ
-	[SerializeField] private GameObject obj_daikonR;				//大根_ﾀｳﾞｫﾝ
-	[SerializeField] private GameObject obj_daikon_set_kame;		//大根アプロードカメ像
+	[SerializeField] private GameObject obj_daikonL;				//大根（左）
+	[SerializeField] private GameObject obj_daikonR;				//大根（右）
+	[SerializeField] private GameObject obj_daikon_set_kame;		//カメ像にくっつけた大根
 	[SerializeField] private GameObject obj_koban;					//小判
-	[SerializeField] private GameObject obj_daikon_set_engawa;		//大根アプロード桃太郎
+	[SerializeField] private GameObject obj_daikon_set_engawa;		//縁側にくっつけた大根
 	[SerializeField] private GameObject obj_momotaro;				//桃太郎
 	[SerializeField] private GameObject obj_hougyoku;				//宝玉
 	[SerializeField] private GameObject target_momotaro;			//桃太郎ターゲット
@@ -167,7 +167,7 @@ public class Stage18Action : MonoBehaviour
 		});	
 	}
 
-	//大根見た目
+	//大根（左）
 	public void OnTapDaikonL()
 	{
 		gameOverMask.Show ();
@@ -177,7 +177,7 @@ public class Stage18Action : MonoBehaviour
 		itemManager.getItemPopup ("m145_daikon_pop");
 	}
 
-	//大根タブレット
+	//大根（右）
 	public void OnTapDaikonR()
 	{
 		gameOverMask.Show ();

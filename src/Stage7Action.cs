@@ -622,7 +622,7 @@ public class Stage7Action : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only self's siblings tag and target are read. For the first kind of mushroom, Contains
+	/// Only the tag and target parameters are read. For the first kind of mushroom, Contains
 	/// matches kinoko11, kinoko12 and kinoko13, and the target picks the use method. The other tags
 	/// need an exact tag and target pair, and some also need a flag. Example: hyoutan1 dropped on
 	/// obj_dekainabe before cond_isNabeSleep matches no branch, so nothing happens. Any unmatched
